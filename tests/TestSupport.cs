@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// 界面与 LorlaNorService 单例是共享的：测试不并行
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LorlaNor.Tests
+{
+    /// <summary>
+    /// 自动应答打开着的模态对话框（消息框等，任意线程上的），并记下其文字
+    /// </summary>
+    public class DialogCloser : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        private readonly System.Threading.Timer timer;
+
+        public DialogCloser(DialogResult answer)
+        {
+            timer = new System.Threading.Timer(delegate
+            {
+                List<Form> forms = new List<Form>();
+                lock (Texts)
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        forms.Add(f);
+                    }
+                }
+                foreach (Form f in forms)
+                {
+                    if (!f.Modal || !f.IsHandleCreated || f.DialogResult != DialogResult.None)
+                    {
+                        continue;
+                    }
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    string s = f.Text + ": " + (text != null ? text.GetValue(f) : "");
+                    foreach (Control c in f.Controls)
+                    {
+                        s += " | " + c.Text;
+                    }
+                    lock (Texts)
+                    {
+                        Texts.Add(s);
+                    }
+                    Form form = f;
+                    form.BeginInvoke(new MethodInvoker(delegate { form.DialogResult = answer; }));
+                }
+            }, null, 200, 200);
+        }
+
+        public string AllText
+        {
+            get { lock (Texts) { return string.Join("\n", Texts); } }
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+}
