@@ -49,7 +49,7 @@ namespace LorlaNor
         private System.Windows.Forms.Control mainMessageControl = null;
         private Boolean isCade = false;
         private Boolean isStop = false;
-        private List<OrderInfoControl> orderList = new List<OrderInfoControl>();
+        private List<OrderInfoControl1> orderList = new List<OrderInfoControl1>();
         private LorlaNor.treeview.ExplorerTreeView treeExplorer;
         private ToolTipController toolTipController;
         private XtraTabPage OrderAddressTabPage;

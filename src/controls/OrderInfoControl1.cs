@@ -1001,7 +1001,7 @@ namespace LorlaNor.controls
                 }
                 if (DialogResult.No == result)
                 {
-                    LorlaNorService.getInstance().CancleOrder(order.OrderID, order.TotalFees);
+                    LorlaNorService.getInstance().CancleOrder(order.OrderID, order.OrderTotalFees);
                     LorlaNorService.getInstance().UpdateUserInfo();
                     MessageBox.Show(Program.getMainForm(), "该订单已取消！", "确认信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

@@ -275,6 +275,7 @@ namespace LorlaNor.dataService
         {
             if (fuwu == 0)
             {
+                fuwu = dal.GetFuwu().Hehe;
             }
             return fuwu;
         }
