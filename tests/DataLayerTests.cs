@@ -10,12 +10,6 @@ namespace LorlaNor.Tests
 {
     public class DataLayerTests
     {
-        public DataLayerTests()
-        {
-            // 在测试进程里，Mono 的 System.Web 首次使用后 AppSettings 读不到：先读好配置
-            LorlaNorUtils.getConfiguration();
-        }
-
         [Fact]
         public void LoginGivesUserBackAndNullOnWrongPassword()
         {

@@ -14,12 +14,6 @@ namespace LorlaNor.Tests
     /// </summary>
     public class LoginTests
     {
-        public LoginTests()
-        {
-            // 同 DataLayerTests：先读好配置
-            LorlaNorUtils.getConfiguration();
-        }
-
         private static T Find<T>(Control parent) where T : Control
         {
             foreach (Control c in parent.Controls)

@@ -30,8 +30,6 @@ namespace LorlaNor.Tests
                 }
             }
             File.WriteAllText(Path.Combine(folder.FullName, "note.txt"), "不是照片");
-            // 先读配置（见 OrderTests）
-            LorlaNorUtils.getConfiguration();
             LorlaNorService.getInstance().UserLogin("demouser", "demo123");
         }
 

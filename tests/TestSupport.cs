@@ -7,8 +7,28 @@ using Xunit;
 // 界面与 LorlaNorService 单例是共享的：测试不并行
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
 namespace LorlaNor.Tests
 {
+    internal static class TestSetup
+    {
+        /// <summary>
+        /// 测试程序集加载时先读一次配置：在 xunit 里，Mono 首次用到 HttpUtility 后 AppSettings 会变空
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Init()
+        {
+            LorlaNor.utils.LorlaNorUtils.getConfiguration();
+        }
+    }
+
     /// <summary>
     /// 自动应答打开着的模态对话框（消息框等，任意线程上的），并记下其文字
     /// </summary>
