@@ -69,35 +69,6 @@ namespace LorlaNor.Tests
         }
 
         [Fact]
-        public void ProxySettingsKeepWhatWasSaved()
-        {
-            FieldInfo cache = typeof(LorlaNorUtils).GetField("ps", BindingFlags.NonPublic | BindingFlags.Static);
-            try
-            {
-                File.Delete("ProxySettings.xml");
-                cache.SetValue(null, null);
-                // 没有保存过，IE也没有代理：不用代理
-                Assert.False(LorlaNorUtils.getProxy().IshttpProxy);
-
-                LorlaNorUtils.setProxy(true, "127.0.0.1", 3128, "u", "p", false, "127.0.0.1", 2121, "fu", "fp");
-                cache.SetValue(null, null);
-                ProxySettings ps = LorlaNorUtils.getProxy();
-                Assert.True(ps.IshttpProxy);
-                Assert.Equal("127.0.0.1", ps.HttpIp);
-                Assert.Equal(3128, ps.HttpPort);
-                Assert.Equal("p", ps.HttpPassword);
-                Assert.False(ps.IsftpProxy);
-                Assert.Equal(2121, ps.FtpPort);
-                Assert.Equal("fu", ps.FtpUser);
-            }
-            finally
-            {
-                File.Delete("ProxySettings.xml");
-                cache.SetValue(null, null);
-            }
-        }
-
-        [Fact]
         public void OrderWeightCountsAllOrUploadedPhotos()
         {
             Orders order = new Orders();

@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using LorlaNor;
+using LorlaNor.controls;
+using LorlaNor.dataService;
+using LorlaNor.treeview;
+using LorlaNor.utils;
+using Xunit;
+
+namespace LorlaNor.Tests
+{
+    /// <summary>
+    /// 主窗体的其余工作：信息中心与链接、收货地址、网络设置、浏览文件夹、退出
+    /// </summary>
+    public class MainFormTests
+    {
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Call(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        [Fact]
+        public void MessageCenterListsArticlesAndLinksLogInThroughIE()
+        {
+            Assert.Contains("· 五一假期照常营业", ((Label)Field(new MainMessageControl(), "articleLabel")).Text);
+
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            LorlaNorService.getInstance().UserLogin("demouser", "demo123");
+            try
+            {
+                Console.SetOut(output);
+                WebClientService.openurl(LorlaNorConst.orderManagerURL);
+            }
+            finally
+            {
+                Console.SetOut(console);
+                LorlaNorService.getInstance().User = null;
+                WebClientService.clear();
+            }
+            string web = LorlaNorUtils.getConfiguration().WEB_URL;
+            Assert.Equal("IE: " + web + LorlaNorConst.loginURL + "?username=demouser&password=demo123\n"
+                + "IE: " + web + LorlaNorConst.orderManagerURL + "\n", output.ToString().Replace("\r", ""));
+        }
+
+        [Fact]
+        public void AddressListShowsDeliveryAddress()
+        {
+            User user = LorlaNorService.getInstance().UserLogin("demouser", "demo123");
+            LorlaNorService.getInstance().User = null;
+            AddressList list = new AddressList();
+            list.updateValues(user);
+            string text = ((Label)Field(list, "addressLabel")).Text;
+            Assert.Contains("地址：" + user.Adress, text);
+            Assert.Contains("邮编：" + user.PostCode, text);
+        }
+
+        [Fact]
+        public void NetControlSavesProxyThatANewStartReads()
+        {
+            FieldInfo cache = typeof(LorlaNorUtils).GetField("ps", BindingFlags.NonPublic | BindingFlags.Static);
+            try
+            {
+                File.Delete("ProxySettings.xml");
+                cache.SetValue(null, null);
+                NetControl net = new NetControl();
+                // 没有保存过，IE也没有代理：不用代理
+                Assert.False(((CheckBox)Field(net, "httpCheckBox")).Checked);
+                ((CheckBox)Field(net, "httpCheckBox")).Checked = true;
+                ((TextBox)Field(net, "httpIpTextBox")).Text = "127.0.0.1";
+                ((TextBox)Field(net, "httpPortTextBox")).Text = "abc";
+                ((TextBox)Field(net, "ftpPortTextBox")).Text = "2121";
+                using (DialogCloser d = new DialogCloser(DialogResult.OK))
+                {
+                    Call(net, "saveButton_Click", null, EventArgs.Empty);
+                    Assert.Contains("端口必须是数字", d.AllText);
+                    Assert.False(File.Exists("ProxySettings.xml"));
+                    ((TextBox)Field(net, "httpPortTextBox")).Text = "3128";
+                    Call(net, "saveButton_Click", null, EventArgs.Empty);
+                }
+
+                cache.SetValue(null, null);
+                net = new NetControl();
+                Assert.True(((CheckBox)Field(net, "httpCheckBox")).Checked);
+                Assert.Equal("127.0.0.1", ((TextBox)Field(net, "httpIpTextBox")).Text);
+                Assert.Equal("3128", ((TextBox)Field(net, "httpPortTextBox")).Text);
+                Assert.False(((CheckBox)Field(net, "ftpCheckBox")).Checked);
+                Assert.Equal("2121", ((TextBox)Field(net, "ftpPortTextBox")).Text);
+            }
+            finally
+            {
+                File.Delete("ProxySettings.xml");
+                cache.SetValue(null, null);
+            }
+        }
+
+        [Fact]
+        public void ClickOnFolderInTreeListsItsPhotos()
+        {
+            DirectoryInfo folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lorlanor-tree-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(40, 30))
+                {
+                    bitmap.Save(Path.Combine(folder.FullName, "a.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
+                using (MainForm form = new MainForm())
+                {
+                    using (new DialogCloser(DialogResult.OK))
+                    {
+                        form.Show();
+                    }
+                    LorlaNorService.getInstance().UserLogin("demouser", "demo123");
+                    Call(form, "showSelectPictureTabPage");
+
+                    // 在“我的电脑”下逐级展开到临时文件夹
+                    TreeView tree = ((ExplorerTreeView)Field(form, "treeExplorer")).getTreeWin();
+                    TreeNode node = Find(tree.Nodes[tree.Nodes.Count - 1].Nodes, "/");
+                    foreach (string part in folder.FullName.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        node.Expand();
+                        node = Find(node.Nodes, part);
+                    }
+                    Assert.Equal(folder.FullName, ((ShellItem)node.Tag).GetPath());
+                    Call(form, "nodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+
+                    ListView photos = (ListView)Field(Field(form, "selectPictureControl"), "listView1");
+                    Assert.Equal("a.jpg", ((ListViewItem)Assert.Single(photos.Items)).Text);
+                }
+            }
+            finally
+            {
+                LorlaNorService.getInstance().User = null;
+                folder.Delete(true);
+            }
+        }
+
+        private static TreeNode Find(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (n.Text == text)
+                {
+                    return n;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ClosingAsksAndNoKeepsTheClientOpen()
+        {
+            using (MainForm form = new MainForm())
+            {
+                using (new DialogCloser(DialogResult.OK))
+                {
+                    form.Show();
+                }
+                using (DialogCloser d = new DialogCloser(DialogResult.No))
+                {
+                    form.Close();
+                    Assert.Contains("确定退出客户端吗", d.AllText);
+                }
+                Assert.False(form.IsDisposed);
+                Assert.True(form.Visible);
+            }
+        }
+    }
+}
