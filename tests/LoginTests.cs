@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using LorlaNor;
 using LorlaNor.controls;
@@ -27,16 +26,6 @@ namespace LorlaNor.Tests
             return null;
         }
 
-        private static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
         // 打开主窗体，在登录框里输入并点击登录，返回弹出的消息
         private static DialogCloser Login(MainForm form, string name, string password)
         {
@@ -44,9 +33,9 @@ namespace LorlaNor.Tests
             {
                 form.Show();
                 UserLogin login = Find<UserLogin>(form);
-                ((TextBox)Field(login, "userNameTextBox")).Text = name;
-                ((TextBox)Field(login, "passwordTextBox")).Text = password;
-                Call(login, "loginButton_Click", null, EventArgs.Empty);
+                Reach.Field<TextBox>(login, "userNameTextBox").Text = name;
+                Reach.Field<TextBox>(login, "passwordTextBox").Text = password;
+                Reach.Click(login, "loginButton_Click");
                 return d;
             }
         }
@@ -96,7 +85,7 @@ namespace LorlaNor.Tests
                 Login(form, "frozenuser", "demo123");
                 using (DialogCloser d = new DialogCloser(DialogResult.OK))
                 {
-                    Call(Find<UserInfoControl>(form), "logOutLinkLabel_LinkClicked", null, null);
+                    Reach.Call(Find<UserInfoControl>(form), "logOutLinkLabel_LinkClicked", null, null);
                     Assert.Contains("注销", d.AllText);
                 }
                 Assert.Null(Find<UserInfoControl>(form));
@@ -113,7 +102,7 @@ namespace LorlaNor.Tests
             using (UserInfoControl info = new UserInfoControl())
             {
                 info.updateValues(user);
-                Assert.Contains("账户余额：" + user.AccountBalance + "元", ((Label)Field(info, "infoLabel")).Text);
+                Assert.Contains("账户余额：" + user.AccountBalance + "元", Reach.Field<Label>(info, "infoLabel").Text);
             }
         }
     }

@@ -16,20 +16,10 @@ namespace LorlaNor.Tests
     /// </summary>
     public class MainFormTests
     {
-        private static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
         [Fact]
         public void MessageCenterListsArticlesAndLinksLogInThroughIE()
         {
-            Assert.Contains("· 五一假期照常营业", ((Label)Field(new MainMessageControl(), "articleLabel")).Text);
+            Assert.Contains("· 五一假期照常营业", Reach.Field<Label>(new MainMessageControl(), "articleLabel").Text);
 
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
@@ -57,7 +47,7 @@ namespace LorlaNor.Tests
             LorlaNorService.getInstance().User = null;
             AddressList list = new AddressList();
             list.updateValues(user);
-            string text = ((Label)Field(list, "addressLabel")).Text;
+            string text = Reach.Field<Label>(list, "addressLabel").Text;
             Assert.Contains("地址：" + user.Adress, text);
             Assert.Contains("邮编：" + user.PostCode, text);
         }
@@ -72,27 +62,27 @@ namespace LorlaNor.Tests
                 cache.SetValue(null, null);
                 NetControl net = new NetControl();
                 // 没有保存过，IE也没有代理：不用代理
-                Assert.False(((CheckBox)Field(net, "httpCheckBox")).Checked);
-                ((CheckBox)Field(net, "httpCheckBox")).Checked = true;
-                ((TextBox)Field(net, "httpIpTextBox")).Text = "127.0.0.1";
-                ((TextBox)Field(net, "httpPortTextBox")).Text = "abc";
-                ((TextBox)Field(net, "ftpPortTextBox")).Text = "2121";
+                Assert.False(Reach.Field<CheckBox>(net, "httpCheckBox").Checked);
+                Reach.Field<CheckBox>(net, "httpCheckBox").Checked = true;
+                Reach.Field<TextBox>(net, "httpIpTextBox").Text = "127.0.0.1";
+                Reach.Field<TextBox>(net, "httpPortTextBox").Text = "abc";
+                Reach.Field<TextBox>(net, "ftpPortTextBox").Text = "2121";
                 using (DialogCloser d = new DialogCloser(DialogResult.OK))
                 {
-                    Call(net, "saveButton_Click", null, EventArgs.Empty);
+                    Reach.Click(net, "saveButton_Click");
                     Assert.Contains("端口必须是数字", d.AllText);
                     Assert.False(File.Exists("ProxySettings.xml"));
-                    ((TextBox)Field(net, "httpPortTextBox")).Text = "3128";
-                    Call(net, "saveButton_Click", null, EventArgs.Empty);
+                    Reach.Field<TextBox>(net, "httpPortTextBox").Text = "3128";
+                    Reach.Click(net, "saveButton_Click");
                 }
 
                 cache.SetValue(null, null);
                 net = new NetControl();
-                Assert.True(((CheckBox)Field(net, "httpCheckBox")).Checked);
-                Assert.Equal("127.0.0.1", ((TextBox)Field(net, "httpIpTextBox")).Text);
-                Assert.Equal("3128", ((TextBox)Field(net, "httpPortTextBox")).Text);
-                Assert.False(((CheckBox)Field(net, "ftpCheckBox")).Checked);
-                Assert.Equal("2121", ((TextBox)Field(net, "ftpPortTextBox")).Text);
+                Assert.True(Reach.Field<CheckBox>(net, "httpCheckBox").Checked);
+                Assert.Equal("127.0.0.1", Reach.Field<TextBox>(net, "httpIpTextBox").Text);
+                Assert.Equal("3128", Reach.Field<TextBox>(net, "httpPortTextBox").Text);
+                Assert.False(Reach.Field<CheckBox>(net, "ftpCheckBox").Checked);
+                Assert.Equal("2121", Reach.Field<TextBox>(net, "ftpPortTextBox").Text);
             }
             finally
             {
@@ -118,10 +108,10 @@ namespace LorlaNor.Tests
                         form.Show();
                     }
                     LorlaNorService.getInstance().UserLogin("demouser", "demo123");
-                    Call(form, "showSelectPictureTabPage");
+                    Reach.Call(form, "showSelectPictureTabPage");
 
                     // 在“我的电脑”下逐级展开到临时文件夹
-                    TreeView tree = ((ExplorerTreeView)Field(form, "treeExplorer")).getTreeWin();
+                    TreeView tree = Reach.Field<ExplorerTreeView>(form, "treeExplorer").getTreeWin();
                     TreeNode node = Find(tree.Nodes[tree.Nodes.Count - 1].Nodes, "/");
                     foreach (string part in folder.FullName.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
                     {
@@ -129,9 +119,9 @@ namespace LorlaNor.Tests
                         node = Find(node.Nodes, part);
                     }
                     Assert.Equal(folder.FullName, ((ShellItem)node.Tag).GetPath());
-                    Call(form, "nodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+                    Reach.Call(form, "nodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
 
-                    ListView photos = (ListView)Field(Field(form, "selectPictureControl"), "listView1");
+                    ListView photos = Reach.Field<ListView>(Reach.Field<Control>(form, "selectPictureControl"), "listView1");
                     Assert.Equal("a.jpg", ((ListViewItem)Assert.Single(photos.Items)).Text);
                 }
             }

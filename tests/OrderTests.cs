@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -17,7 +16,6 @@ namespace LorlaNor.Tests
 {
     public class OrderTests
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly LorlaNorService service = LorlaNorService.getInstance();
 
         public OrderTests()
@@ -52,11 +50,6 @@ namespace LorlaNor.Tests
             return p;
         }
 
-        private static void click(Control c, string handler)
-        {
-            c.GetType().GetMethod(handler, Private).Invoke(c, new object[] { null, EventArgs.Empty });
-        }
-
         // 经地址界面提交订单（postMode、quickly 为下拉框序号）
         private static Orders send(List<Picture> pictures, int postMode, int quickly)
         {
@@ -66,7 +59,7 @@ namespace LorlaNor.Tests
             ((ComboBox)c.Controls["quicklyComboBox"]).SelectedIndex = quickly;
             Orders sent = null;
             c.SendOrder += delegate (Object sender, EventArgs e) { sent = (Orders)((SendOrderEventArgs)e).order; };
-            click(c, "sendButton_Click");
+            Reach.Click(c, "sendButton_Click");
             return sent;
         }
 
@@ -76,7 +69,7 @@ namespace LorlaNor.Tests
             bool done = false;
             bool paused = false;
             c.SendOrderSuccess += delegate (object sender, EventArgs e) { done = true; };
-            List<Thread> threads = (List<Thread>)typeof(OrderInfoControl1).GetField("threadList", Private).GetValue(c);
+            List<Thread> threads = Reach.Field<List<Thread>>(c, "threadList");
             using (Form form = new Form())
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
@@ -86,7 +79,7 @@ namespace LorlaNor.Tests
                     if (pauseWhen != null && pauseWhen())
                     {
                         pauseWhen = null;
-                        click(c, "pauseButton_Click");
+                        Reach.Click(c, "pauseButton_Click");
                         paused = true;
                     }
                 };
@@ -103,7 +96,7 @@ namespace LorlaNor.Tests
                     {
                         paused = false;
                         Thread.Sleep(200);
-                        click(c, "overUploadButton_Click");
+                        Reach.Click(c, "overUploadButton_Click");
                     }
                 }
             }
@@ -149,7 +142,7 @@ namespace LorlaNor.Tests
             c.SendOrder += delegate (Object sender, EventArgs e) { sent = true; };
             using (DialogCloser d = new DialogCloser(DialogResult.OK))
             {
-                click(c, "sendButton_Click");
+                Reach.Click(c, "sendButton_Click");
                 Assert.Contains("请填写联系电话", d.AllText);
             }
             Assert.False(sent);

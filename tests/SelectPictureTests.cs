@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using LorlaNor.controls;
 using LorlaNor.dataService;
@@ -39,16 +38,6 @@ namespace LorlaNor.Tests
             folder.Delete(true);
         }
 
-        private static T Field<T>(SelectPictureControl2 c, string name)
-        {
-            return (T)typeof(SelectPictureControl2).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-        }
-
-        private static void Click(SelectPictureControl2 c, string handler)
-        {
-            typeof(SelectPictureControl2).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { null, EventArgs.Empty });
-        }
-
         // 放到窗体上，list 时列出测试文件夹
         private T Show<T>(T c, bool list) where T : SelectPictureControl2
         {
@@ -67,25 +56,25 @@ namespace LorlaNor.Tests
         {
             foreach (int i in photos)
             {
-                Field<ListView>(c, "listView1").Items[i].Checked = true;
+                Reach.Field<ListView>(c, "listView1").Items[i].Checked = true;
             }
-            Field<ComboBox>(c, "formatComboBox").SelectedIndex = formatIndex;
-            Field<TextBox>(c, "countTextBox").Text = count;
-            Click(c, "addButton_Click");
+            Reach.Field<ComboBox>(c, "formatComboBox").SelectedIndex = formatIndex;
+            Reach.Field<TextBox>(c, "countTextBox").Text = count;
+            Reach.Click(c, "addButton_Click");
         }
 
         [Fact]
         public void AddedPhotosCarryPriceTotalSizeAndUploadName()
         {
             SelectPictureControl2 c = Show(new SelectPictureControl2(), true);
-            Assert.Equal(2, Field<ListView>(c, "listView1").Items.Count);
-            Format format = (Format)Field<ComboBox>(c, "formatComboBox").Items[1];
+            Assert.Equal(2, Reach.Field<ListView>(c, "listView1").Items.Count);
+            Format format = (Format)Reach.Field<ComboBox>(c, "formatComboBox").Items[1];
             Add(c, 1, "3", 0, 1);
             Add(c, 1, "3", 0);
             Add(c, 0, "3", 0);
             List<Picture> pictures = null;
             c.CheckAddress += (s, e) => pictures = (List<Picture>)e.pictures;
-            Click(c, "nextButton_Click");
+            Reach.Click(c, "nextButton_Click");
 
             Assert.Equal(4, pictures.Count);
             Picture a = pictures[0];
@@ -110,7 +99,7 @@ namespace LorlaNor.Tests
                 Add(c, 0, "两张", 0);
                 Assert.Equal(2, d.Texts.FindAll(t => t.Contains("数量必须是大于0的整数")).Count);
             }
-            Assert.Empty(Field<ListView>(c, "listView2").Items);
+            Assert.Empty(Reach.Field<ListView>(c, "listView2").Items);
         }
 
         [Fact]
@@ -120,22 +109,22 @@ namespace LorlaNor.Tests
             Add(list, 2, "4", 1);
             ChangeViewArgs args = null;
             list.ChangeToPic += (s, e) => args = e;
-            Click(list, "changeButton_Click");
+            Reach.Click(list, "changeButton_Click");
 
             SelectPictureControl pic = Show(new SelectPictureControl(), false);
             pic.initByChangeView(args.list1, args.list2, args.formatObj, args.count);
             ChangeViewArgs back = null;
             pic.ChangeToList += (s, e) => back = e;
-            Click(pic, "changeButton_Click");
+            Reach.Click(pic, "changeButton_Click");
 
             SelectPictureControl2 again = Show(new SelectPictureControl2(), false);
             again.initByChangeView(back.list1, back.list2, back.formatObj, back.count);
             foreach (SelectPictureControl2 c in new SelectPictureControl2[] { pic, again })
             {
-                Assert.Equal(2, Field<ListView>(c, "listView1").Items.Count);
-                Assert.Equal("b.jpg", Field<ListView>(c, "listView2").Items[0].Text);
-                Assert.Equal(2, Field<ComboBox>(c, "formatComboBox").SelectedIndex);
-                Assert.Equal("4", Field<TextBox>(c, "countTextBox").Text);
+                Assert.Equal(2, Reach.Field<ListView>(c, "listView1").Items.Count);
+                Assert.Equal("b.jpg", Reach.Field<ListView>(c, "listView2").Items[0].Text);
+                Assert.Equal(2, Reach.Field<ComboBox>(c, "formatComboBox").SelectedIndex);
+                Assert.Equal("4", Reach.Field<TextBox>(c, "countTextBox").Text);
             }
         }
     }

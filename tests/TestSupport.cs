@@ -30,6 +30,42 @@ namespace LorlaNor.Tests
     }
 
     /// <summary>
+    /// 测试用反射：取私有字段、调用私有方法（含基类中声明的）
+    /// </summary>
+    internal static class Reach
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public static T Field<T>(object o, string name)
+        {
+            Type t = o.GetType();
+            while (t.GetField(name, Private) == null)
+            {
+                t = t.BaseType;
+            }
+            return (T)t.GetField(name, Private).GetValue(o);
+        }
+
+        public static void Call(object o, string method, params object[] args)
+        {
+            Type t = o.GetType();
+            while (t.GetMethod(method, Private) == null)
+            {
+                t = t.BaseType;
+            }
+            t.GetMethod(method, Private).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// 调用按键的单击处理方法
+        /// </summary>
+        public static void Click(object o, string handler)
+        {
+            Call(o, handler, null, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
     /// 自动应答打开着的模态对话框（消息框等，任意线程上的），并记下其文字
     /// </summary>
     public class DialogCloser : IDisposable
