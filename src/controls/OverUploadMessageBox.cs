@@ -43,7 +43,7 @@ namespace LorlaNor.controls
             this.okButton.Size = new Size(140, 26);
             this.okButton.TabIndex = 1;
             this.okButton.Text = "确定订单（已上传照片）";
-            this.okButton.Click += new EventHandler(this.okButton_Click);
+            this.okButton.DialogResult = DialogResult.OK;
             // 
             // cancleOrderButton
             // 
@@ -52,7 +52,7 @@ namespace LorlaNor.controls
             this.cancleOrderButton.Size = new Size(90, 26);
             this.cancleOrderButton.TabIndex = 2;
             this.cancleOrderButton.Text = "取消订单";
-            this.cancleOrderButton.Click += new EventHandler(this.cancleOrderButton_Click);
+            this.cancleOrderButton.DialogResult = DialogResult.No;
             // 
             // backButton
             // 
@@ -61,7 +61,7 @@ namespace LorlaNor.controls
             this.backButton.Size = new Size(90, 26);
             this.backButton.TabIndex = 3;
             this.backButton.Text = "返回上传";
-            this.backButton.Click += new EventHandler(this.backButton_Click);
+            this.backButton.DialogResult = DialogResult.Cancel;
             // 
             // OverUploadMessageBox
             // 
@@ -79,24 +79,6 @@ namespace LorlaNor.controls
             this.Text = "确定订单并放弃上传";
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        // 确定订单，只计已上传的照片
-        private void okButton_Click(object sender, EventArgs e)
-        {
-            this.DialogResult = DialogResult.OK;
-        }
-
-        // 取消订单，不扣费
-        private void cancleOrderButton_Click(object sender, EventArgs e)
-        {
-            this.DialogResult = DialogResult.No;
-        }
-
-        // 返回继续上传
-        private void backButton_Click(object sender, EventArgs e)
-        {
-            this.DialogResult = DialogResult.Cancel;
         }
     }
 }
