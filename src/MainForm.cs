@@ -736,9 +736,8 @@ namespace LorlaNor
         {
             SendOrderSuccessDelegate theDelegate = new SendOrderSuccessDelegate(this.clearData);
 
-            Thread myThread = new Thread(new ThreadStart(theDelegate));
-
-            myThread.Start();
+            // 上传线程发来的事件：界面在界面线程上清理
+            this.BeginInvoke(theDelegate);
         }
 
         /**

@@ -60,12 +60,29 @@ namespace LorlaNor.Tests
             Assert.Equal("a b.jpg", unix[1].Name);
             Assert.Equal(12345, unix[1].size);
 
-            List<FileStruct> windows = ftp.GetList("05-05-24  10:20AM       <DIR>          5寸 x 1\r\n05-05-24  10:21AM                12345 a.jpg\r\n");
+            List<FileStruct> windows = ftp.GetList("05-05-24  10:20AM       <DIR>          5寸 x 1\r\n05-05-24  10:21AM                12345 a b.jpg\r\n");
             Assert.Equal(2, windows.Count);
             Assert.True(windows[0].isDirectory);
             Assert.Equal("5寸 x 1", windows[0].Name);
             Assert.False(windows[1].IsDirectory);
-            Assert.Equal("a.jpg", windows[1].Name);
+            Assert.Equal("a b.jpg", windows[1].Name);
+            Assert.Equal(12345, windows[1].size);
+        }
+
+        [Fact]
+        public void FtpServerComesFromSettingsWhenAllAreGiven()
+        {
+            ApplicationConfig config = LorlaNorUtils.getConfiguration();
+            try
+            {
+                config.ftpserverip = "localhost";
+                config.servername = config.serverwpwd = "lorlanor";
+                Assert.Equal("localhost", new FtpClientService().Ftpserverip);
+            }
+            finally
+            {
+                config.ftpserverip = config.servername = config.serverwpwd = "";
+            }
         }
 
         [Fact]

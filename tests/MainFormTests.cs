@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using LorlaNor;
 using LorlaNor.controls;
@@ -142,6 +143,39 @@ namespace LorlaNor.Tests
                 }
             }
             return null;
+        }
+
+        [Fact]
+        public void SentOrderClearsTheFormOnTheFormsThread()
+        {
+            using (MainForm form = new MainForm())
+            {
+                using (new DialogCloser(DialogResult.OK))
+                {
+                    form.Show();
+                }
+                LorlaNorService.getInstance().UserLogin("demouser", "demo123");
+                Thread clearedOn = null;
+                Reach.Field<Control>(form, "selectPictureTabPage").ControlAdded += delegate { clearedOn = Thread.CurrentThread; };
+                try
+                {
+                    // 订单完成事件来自上传线程
+                    Thread upload = new Thread(delegate () { Reach.Call(form, "onSendOrderSuccess", null, EventArgs.Empty); });
+                    upload.Start();
+                    upload.Join();
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (clearedOn == null && DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                }
+                finally
+                {
+                    LorlaNorService.getInstance().User = null;
+                }
+                Assert.Same(Thread.CurrentThread, clearedOn);
+            }
         }
 
         [Fact]

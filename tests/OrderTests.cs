@@ -188,42 +188,99 @@ namespace LorlaNor.Tests
             Assert.Equal(before, service.UserLogin("demouser", "demo123").AccountBalance);
         }
 
-        [Fact]
-        public void ResumedUploadCompletesPartlySentFile()
+        // 在服务器上放文件的前 length 个字节（目录依次建好）
+        private static void putPart(string url, string name, byte[] bytes, int length)
         {
-            Picture picture = photo("r1.bmp", 700, 1, 1);
-            Orders sent = send(new List<Picture> { picture }, 0, 0);
-            // 上次只传了前一半
-            string url = ftpUrl(sent, picture);
-            string dir = url.Substring(0, url.LastIndexOf('/'));
-            foreach (string d in new string[] { dir.Substring(0, dir.LastIndexOf('/')), dir, url })
+            string dir = "";
+            foreach (string part in url.Substring("ftp://".Length).Split('/'))
             {
-                request(d, WebRequestMethods.Ftp.MakeDirectory).GetResponse().Close();
+                dir = dir == "" ? "ftp://" + part : dir + "/" + part;
+                if (dir.IndexOf('/', "ftp://".Length) > 0)
+                {
+                    try
+                    {
+                        request(dir, WebRequestMethods.Ftp.MakeDirectory).GetResponse().Close();
+                    }
+                    catch (WebException)
+                    {
+                    }
+                }
             }
-            byte[] bytes = File.ReadAllBytes(picture.PicPath);
-            FtpWebRequest put = request(url + "/" + picture.Remarks2, WebRequestMethods.Ftp.UploadFile);
+            FtpWebRequest put = request(url + "/" + Uri.EscapeDataString(name), WebRequestMethods.Ftp.UploadFile);
             using (Stream s = put.GetRequestStream())
             {
-                s.Write(bytes, 0, bytes.Length / 2);
+                s.Write(bytes, 0, length);
             }
             put.GetResponse().Close();
+        }
 
-            // 重新登录后找回的订单（同 GetFalseOrder）
-            Orders order = service.getOrder(sent.OrderID);
-            foreach (Picture p in service.SelectPictureByOrderGUIId(order.OrderID))
+        private static byte[] download(string url)
+        {
+            using (WebResponse r = request(url, WebRequestMethods.Ftp.DownloadFile).GetResponse())
+            using (MemoryStream m = new MemoryStream())
             {
-                p.FormatID = 1;
-                order.addPicture(p);
+                r.GetResponseStream().CopyTo(m);
+                return m.ToArray();
             }
+        }
+
+        [Fact]
+        public void UploadFileSendsOnlyTheRestOfAPartlySentFile()
+        {
+            // 小于一块（3KB）的文件，和已传部分落在最后一块里的文件；文件名带空格和中文
+            int[][] cases = { new int[] { 2000, 1000 }, new int[] { 7000, 6500 } };
+            foreach (int[] c in cases)
+            {
+                string name = "续传 " + c[0] + ".jpg";
+                string path = Path.Combine(Path.GetTempPath(), "lorlanor-" + c[0]);
+                byte[] bytes = new byte[c[0]];
+                new Random(c[0]).NextBytes(bytes);
+                File.WriteAllBytes(path, bytes);
+                FtpClientService ftp = new FtpClientService();
+                string dir = "ftp://" + ftp.Ftpserverip + ":" + ftp.Ftpserverport + "/append-" + Guid.NewGuid().ToString("N");
+                putPart(dir, name, bytes, c[1]);
+
+                UploadPictureItem item = new UploadPictureItem();
+                item.Picture = new Picture();
+                item.IsStart = true;
+                List<long> progress = new List<long>();
+                ftp.UpLoadChange += delegate (object sender, UpLoadEventArgs e) { progress.Add(ftp.currentLength); };
+                Assert.True(ftp.UploadFile(item, path, new Uri(dir + "/"), name));
+
+                Assert.Equal(bytes, download(dir + "/" + Uri.EscapeDataString(name)));
+                // 进度从服务器上已有的部分算起，不超过文件大小
+                Assert.NotEmpty(progress);
+                Assert.All(progress, p => Assert.InRange(p, c[1], c[0]));
+            }
+        }
+
+        [Fact]
+        public void ResumedUploadCompletesPartlySentFiles()
+        {
+            // r1 上次只传了前一半；r2 已记为上传成功，服务器上却只有一半，它的尺寸也已不在格式表里
+            Picture r1 = photo("r1.bmp", 700, 1, 1);
+            Picture r2 = photo("r2.bmp", 600, 1, 1);
+            r2.FormatType = r2.Inch = "10寸";
+            List<Picture> pictures = new List<Picture> { r1, r2 };
+            Orders sent = send(pictures, 0, 0);
+            service.setPictureState(r2.PhoneID);
+            List<byte[]> bytes = new List<byte[]>();
+            foreach (Picture p in pictures)
+            {
+                bytes.Add(File.ReadAllBytes(p.PicPath));
+                putPart(ftpUrl(sent, p), p.Remarks2, bytes[bytes.Count - 1], bytes[bytes.Count - 1].Length / 2);
+            }
+
+            // 重新登录后找回的订单
+            Orders order = service.GetFalseOrder(service.User.CustomerID);
+            Assert.Equal(sent.OrderID, order.OrderID);
             using (DialogCloser d = new DialogCloser(DialogResult.OK))
             {
                 Assert.True(upload(new OrderInfoControl1(order, false), null), d.AllText);
             }
-            using (WebResponse r = request(url + "/" + picture.Remarks2, WebRequestMethods.Ftp.DownloadFile).GetResponse())
-            using (MemoryStream m = new MemoryStream())
+            for (int i = 0; i < pictures.Count; i++)
             {
-                r.GetResponseStream().CopyTo(m);
-                Assert.Equal(bytes, m.ToArray());
+                Assert.Equal(bytes[i], download(ftpUrl(sent, pictures[i]) + "/" + pictures[i].Remarks2));
             }
             Assert.Equal(LorlaNorConst.ORDER_STATE_SUCCESS, service.getOrder(order.OrderID).OrderState);
         }

@@ -219,9 +219,9 @@ namespace LorlaNor.controls
                             updateProgress("正在加载图片（" + i + "/" + this.order.Pictures.Count + "）：" + picture.PicPath);
                         }
 
-                        picture.resetImageObj();
                         upLoadPictureList.Add(item);
                         totalSize += item.PhoneSize;
+                        picture.resetImageObj();
                     }
                     catch (Exception e)
                     {
@@ -267,7 +267,7 @@ namespace LorlaNor.controls
                 try
                 {
                     this.initPictureImageThread.Join();
-                    this.advBandedGridView1.RefreshData();
+                    this.Invoke(new MethodInvoker(this.advBandedGridView1.RefreshData));
                 }
                 catch (Exception e)
                 {
@@ -319,18 +319,21 @@ namespace LorlaNor.controls
             AllOperate();
             try
             {
-                //显示loading界面
-                initUploadForm();
+                //显示loading界面（界面只在界面线程上更新）
+                this.Invoke(new MethodInvoker(this.initUploadForm));
 
-                lock (synsMarqueeProgressObj)
+                this.Invoke(new MethodInvoker(delegate
                 {
-                    if (!this.progressPanelControl.Visible)
+                    lock (synsMarqueeProgressObj)
                     {
-                        updateProgress("请稍后，正在验证上传数据......");
-                        //显示加载框
-                        this.progressPanelControl.Visible = true;
+                        if (!this.progressPanelControl.Visible)
+                        {
+                            updateProgress("请稍后，正在验证上传数据......");
+                            //显示加载框
+                            this.progressPanelControl.Visible = true;
+                        }
                     }
-                }
+                }));
 
                 //更新已经上传的进度
                 long alreadyUploadSize = 0;
@@ -395,6 +398,8 @@ namespace LorlaNor.controls
                             else
                             {
                                 alreadyUploadSize += remotePictureInfo[up.Picture.Remarks2].Size;
+                                //服务器上的文件不完整，续传
+                                up.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_NOUPLOAD;
                             }
                         }
                         else
@@ -424,27 +429,29 @@ namespace LorlaNor.controls
 
                 }
 
-                lock (synsProgressObj)
+                this.Invoke(new MethodInvoker(delegate
                 {
-                    this.progressBarControl1.Position = alreadyAllSize == 0 ? 0 : (int)((alreadyUploadSize * 100) / alreadyAllSize);
-                    if (this.progressBarControl1.Position < 100)
+                    lock (synsProgressObj)
                     {
-                        this.totalPlanLabelControl.Text = this.progressBarControl1.Position + "%";
+                        this.progressBarControl1.Position = alreadyAllSize == 0 ? 0 : (int)((alreadyUploadSize * 100) / alreadyAllSize);
+                        if (this.progressBarControl1.Position < 100)
+                        {
+                            this.totalPlanLabelControl.Text = this.progressBarControl1.Position + "%";
+                        }
+                        else
+                        {
+                            this.totalPlanLabelControl.Text = "验证上传数据...";
+                        }
                     }
-                    else
-                    {
-                        this.totalPlanLabelControl.Text = "验证上传数据...";
-                    }
-                }
-                this.advBandedGridView1.RefreshData();
-                this.progressBarControl1.Refresh();
+                    this.advBandedGridView1.RefreshData();
+                    this.progressBarControl1.Refresh();
+                }));
             }
             catch (ExecuteSQLException e)
             {
                 if (isRunning)
                 {
                     MessageBox.Show(Program.getMainForm(), "连接数据服务器出现错误！" + e.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    throw e;
                 }
             }
             catch (WebException e)
@@ -452,7 +459,6 @@ namespace LorlaNor.controls
                 if (isRunning)
                 {
                     MessageBox.Show(Program.getMainForm(), "访问ftp服务器出现错误！" + e.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    throw e;
                 }
             }
             catch (Exception e)
@@ -464,12 +470,21 @@ namespace LorlaNor.controls
             }
             finally
             {
-                lock (synsMarqueeProgressObj)
+                try
                 {
-                    //关闭加载界面
-                    this.progressPanelControl.Visible = false;
-                    pauseOperate();
-                    this.gridControl2.Select();
+                    this.Invoke(new MethodInvoker(delegate
+                    {
+                        lock (synsMarqueeProgressObj)
+                        {
+                            //关闭加载界面
+                            this.progressPanelControl.Visible = false;
+                            pauseOperate();
+                            this.gridControl2.Select();
+                        }
+                    }));
+                }
+                catch (Exception)
+                {
                 }
             }
 
@@ -667,24 +682,28 @@ namespace LorlaNor.controls
                                     bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND;
                                 }
                             }
-                            //已启动或者已经结束的图片，跳过
-                            if (bigType.IsStart || bigType.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_SUCCESS) || bigType.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND))
+                            //多个上传线程同时查找，检查和设置启动标志须一起完成
+                            lock (upLoadPictureList)
                             {
-                                if (i >= this.upLoadPictureList.Count - 1)
+                                //已启动或者已经结束的图片，跳过
+                                if (bigType.IsStart || bigType.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_SUCCESS) || bigType.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND))
+                                {
+                                    if (i >= this.upLoadPictureList.Count - 1)
+                                    {
+                                        isContinueUpload = false;
+                                        break;
+                                    }
+                                    continue;
+                                }
+                                //不满足上传条件
+                                if (!(operateState == LorlaNorConst.UPLOAD_OPERATE_START && isRunning))
                                 {
                                     isContinueUpload = false;
                                     break;
                                 }
-                                continue;
+                                //上传文件
+                                bigType.IsStart = true;
                             }
-                            //不满足上传条件
-                            if (!(operateState == LorlaNorConst.UPLOAD_OPERATE_START && isRunning))
-                            {
-                                isContinueUpload = false;
-                                break;
-                            }
-                            //上传文件
-                            bigType.IsStart = true;
                             bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_STARTING;
                             string newFileName = bigType.Remarks2;
                             FtpClientService.UploadChangeEventHandler handler = new FtpClientService.UploadChangeEventHandler(this.upLoadSpeedChange);
@@ -737,6 +756,7 @@ namespace LorlaNor.controls
                                     throw e;
                                 }
                                 bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_STARTING;
+                                bigType.IsStart = false;
                                 errorCount--;
                             }
                             finally

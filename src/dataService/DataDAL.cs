@@ -1469,7 +1469,7 @@ namespace LorlaNor.dataService
                                 tempPicture.Price = float.Parse(row.SelectSingleNode("Price").InnerText);
                                 tempPicture.FileName = row.SelectSingleNode("FileName").InnerText;
                                 tempPicture.OrderGUID = row.SelectSingleNode("OrderGUID").InnerText;
-                                tempPicture.SendDate = DateTime.Parse(row.SelectSingleNode("SendDate").InnerText);
+                                tempPicture.SendDate = DateTime.Parse(row.SelectSingleNode("SendDate").InnerText, null, System.Globalization.DateTimeStyles.AssumeUniversal);
                                 tempPicture.PicPath = row.SelectSingleNode("Path").InnerText;
                                 tempPicture.Total = float.Parse(row.SelectSingleNode("Total").InnerText);
                                 tempPicture.Remarks0 = row.SelectSingleNode("Remarks0").InnerText;

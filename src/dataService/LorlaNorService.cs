@@ -448,7 +448,11 @@ namespace LorlaNor.dataService
                 foreach (Picture pic in pics)
                 {
                     //设置照片的类型
-                    pic.FormatID = getFormatByName(pic.FormatType).FormatID;
+                    Format format = getFormatByName(pic.FormatType);
+                    if (format != null)
+                    {
+                        pic.FormatID = format.FormatID;
+                    }
                     o.addPicture(pic);
 
                 }

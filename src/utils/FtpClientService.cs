@@ -38,6 +38,12 @@ namespace LorlaNor.utils
                  serverpwd=LorlaNorService.getInstance().GetSys().Hostpassword;
            
             }
+            else
+            {
+                ftpserverip = configServerip;
+                servername = configServername;
+                serverpwd = serverwpwd;
+            }
             certificate = new NetworkCredential(servername, serverpwd);
         
         }
@@ -105,7 +111,7 @@ namespace LorlaNor.utils
             {
                 throw new FileNotFoundException(sourceFile + "不存在。");
             }
-            FileStruct file = GetFile(destinationPath.AbsoluteUri, Newfile);
+            FileStruct file = GetFile(destinationPath.AbsoluteUri, newfilename);
             #region 断点续传
             if (file != null)
             {
@@ -193,11 +199,11 @@ namespace LorlaNor.utils
                     throw new FileNotFoundException(sourceFile + "不存在。");
                 }
                 Uri uri = new Uri(destinationPath.AbsoluteUri + "/" + Newfile);
-                request = CreateFtpWebRequest(uri, "STOR");
+                request = CreateFtpWebRequest(uri, "APPE");
                 requestStream = request.GetRequestStream();
                 fileStream = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
                 int bufferLength = 1024 * 3;
-                int content_len = leng;
+                int content_len = 0;
                 int total_len = (int)fileStream.Length;
                 byte[] b1 = new byte[bufferLength];
                 currentLength = leng;
@@ -206,7 +212,7 @@ namespace LorlaNor.utils
                while (num != 0 && uploadPictureItem.IsStart)
                {
                    content_len += num;
-                   currentLength += num;
+                   currentLength = Math.Max(content_len, leng);
                     if (content_len > leng)
                     {
                         if (content_len - leng>bufferLength)
@@ -223,7 +229,7 @@ namespace LorlaNor.utils
                             }
                             else
                             {
-                                int ixxxx = content_len - bufferLength;     
+                                int ixxxx = content_len - num;     
                                 requestStream.Write(b1, leng - ixxxx, content_len - leng);
                                 lengthTotal += content_len - leng;
                             }
@@ -239,7 +245,7 @@ namespace LorlaNor.utils
                        aa = Convert.ToDecimal(lxxe - startTime)/10000000 ;
                       
                        decimal bbb = aa == 0.0m ? 0.0m : Convert.ToDecimal(lengthTotal / 1024) / aa;
-                        speed4Second = decimal.Parse(bbb.ToString().Substring(0, bbb.ToString().IndexOf(".") +2));
+                        speed4Second = Math.Truncate(bbb * 10) / 10;
                         System.Console.WriteLine(speed4Second);
                         lengthTotal = 0;
                         startTime = lxxe;
@@ -260,7 +266,7 @@ namespace LorlaNor.utils
             catch (Exception e)
             {
                 System.Console.WriteLine(e.Message);
-                return false;
+                throw;
             }
             finally
             {
@@ -324,7 +330,7 @@ namespace LorlaNor.utils
                     decimal aa;
                     aa = Convert.ToDecimal(lxxe - startTime) / 10000000;
                     decimal bbb = aa == 0.0m ? 0.0m : Convert.ToDecimal(lengthTotal / 1024) / aa;
-                    speed4Second = decimal.Parse(bbb.ToString().Substring(0, bbb.ToString().IndexOf(".") + 2));
+                    speed4Second = Math.Truncate(bbb * 10) / 10;
                     System.Console.WriteLine(speed4Second);
                     lengthTotal = 0;
                     startTime = lxxe;
@@ -547,7 +553,8 @@ namespace LorlaNor.utils
             else
             {
                 string[] strs = processstr.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                processstr = strs[1];
+                f.Size = long.Parse(strs[0]);
+                processstr = (processstr.Substring(strs[0].Length)).Trim();
                 f.IsDirectory = false;
             }
             f.Name = processstr;

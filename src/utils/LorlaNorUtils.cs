@@ -46,7 +46,7 @@ namespace LorlaNor.utils
             {
                 try
                 {
-                    if (new_image != null)
+                    if (m_image != null)
                     {
                         m_image.Dispose();   //释放原图资源   
                     }
