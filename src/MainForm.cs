@@ -357,6 +357,7 @@ namespace LorlaNor
                 if (this.userLogin != null)
                 {
                     this.userInfoPage.Controls.Remove(this.userLogin);
+                    this.userLogin.Dispose();
                 }
 
                 // 生成用户信息界面

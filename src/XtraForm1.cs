@@ -21,19 +21,26 @@ namespace LorlaNor
         public XtraForm1()
         {
             InitializeComponent();
-            string sql = "select * from JRJC_Customer where UserName= 'demouser' and Password='DEMO_PASSWORD'";
+            //测试账号在App.config里设置
+            string demoUser = System.Configuration.ConfigurationManager.AppSettings["demoUser"];
+            string demoPassword = System.Configuration.ConfigurationManager.AppSettings["demoPassword"];
+            string sql = "select * from JRJC_Customer where UserName= '" + demoUser + "' and Password='" + demoPassword + "'";
             DataDAL d = new DataDAL();
-            User user = d.GetUserInfo("demouser", "DEMO_PASSWORD");
+            User user = d.GetUserInfo(demoUser, demoPassword);
 
             Console.Write(user.AccountOverdueFlag + "   " + user.AccountTerm);
             
-            string URL = LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL + "?username=" + "sampleuser" + "&password=" + "SAMPLE_PASSWORD";
+            string URL = LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL;
             SHDocVw.InternetExplorer ie = new SHDocVw.InternetExplorer();
             
             ie.Visible = false;
            object o = null;
-            ie.Navigate(URL, ref o, ref o, ref o, ref o);
+            //用户名和密码以表单POST，不放在地址里
+            object postData = Encoding.UTF8.GetBytes("username=" + System.Web.HttpUtility.UrlEncode(System.Configuration.ConfigurationManager.AppSettings["sampleUser"]) + "&password=" + System.Web.HttpUtility.UrlEncode(System.Configuration.ConfigurationManager.AppSettings["samplePassword"]));
+            object headers = "Content-Type: application/x-www-form-urlencoded\r\n";
+            ie.Navigate(URL, ref o, ref o, ref postData, ref headers);
             SHDocVw.InternetExplorer newIE = new SHDocVw.InternetExplorer();
+            newIE.Quit();
 
             while (ie.Busy)
             {
@@ -61,7 +68,7 @@ namespace LorlaNor
             StringBuilder sb = new StringBuilder(size);
             if (!InternetGetCookie(url, cookieName, sb, ref size))
             {
-                MessageBox.Show(GetLastError().ToString());
+                MessageBox.Show(Marshal.GetLastWin32Error().ToString());
                 return null;
             }
             return  sb.ToString();
@@ -75,7 +82,7 @@ namespace LorlaNor
         {
             StringBuilder sb = new StringBuilder(new string(' ', 2048));
             int size = sb.Length;
-            bool Success = InternetGetCookie(LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL + "?username=" + "sampleuser" + "&password=" + "SAMPLE_PASSWORD", null, sb, ref size);
+            bool Success = InternetGetCookie(LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL, null, sb, ref size);
             string[] cookiefiles = Directory.GetFiles(System.Environment.GetFolderPath(Environment.SpecialFolder.Cookies));
             foreach (string delcookiefile in cookiefiles)
             {
@@ -88,9 +95,9 @@ namespace LorlaNor
             string[] cookies = sb.ToString().Split(';');
             foreach (string cookie in cookies)
             {
-                string[] cookiesub = cookie.Split('=');
+                string[] cookiesub = cookie.Split(new char[] { '=' }, 2);
                 if (cookiesub.Length < 2) continue;
-                string cookieKey = cookiesub[0];
+                string cookieKey = cookiesub[0].Trim();
                 string cookieValue = cookiesub[1] + ";expires=Sun,22-Feb-2099 00:00:00 GMT";
                 InternetSetCookie("http://photo-portal.example/wdzh/wangluo.aspx", cookieKey, cookieValue);
             }

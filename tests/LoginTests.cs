@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using LorlaNor;
 using LorlaNor.controls;
@@ -92,6 +95,34 @@ namespace LorlaNor.Tests
                 Assert.NotNull(Find<UserLogin>(form));
                 Assert.Null(LorlaNorService.getInstance().User);
             }
+        }
+
+        [Fact]
+        public void LoginWebLinkPostsPasswordNotInAddress()
+        {
+            ApplicationConfig ac = LorlaNorUtils.getConfiguration();
+            string web = ac.WEB_URL;
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:8766/");
+            listener.Start();
+            Task<string> request = listener.GetContextAsync().ContinueWith(t =>
+            {
+                string form = new StreamReader(t.Result.Request.InputStream).ReadToEnd();
+                t.Result.Response.Close();
+                return t.Result.Request.RawUrl + " " + form;
+            });
+            try
+            {
+                ac.WEB_URL = "http://127.0.0.1:8766";
+                WebClientService.loginWebLink("demouser", "a&b=c");
+                Assert.True(request.Wait(5000));
+            }
+            finally
+            {
+                ac.WEB_URL = web;
+                listener.Close();
+            }
+            Assert.Equal(LorlaNorConst.loginURL + " username=demouser&password=a%26b%3dc", request.Result);
         }
 
         [Fact]

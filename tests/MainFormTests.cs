@@ -8,6 +8,7 @@ using LorlaNor.controls;
 using LorlaNor.dataService;
 using LorlaNor.treeview;
 using LorlaNor.utils;
+using SHDocVw;
 using Xunit;
 
 namespace LorlaNor.Tests
@@ -25,6 +26,7 @@ namespace LorlaNor.Tests
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
             LorlaNorService.getInstance().UserLogin("demouser", "demo123");
+            int running = InternetExplorerClass.Running;
             try
             {
                 Console.SetOut(output);
@@ -37,8 +39,10 @@ namespace LorlaNor.Tests
                 WebClientService.clear();
             }
             string web = LorlaNorUtils.getConfiguration().WEB_URL;
-            Assert.Equal("IE: " + web + LorlaNorConst.loginURL + "?username=demouser&password=demo123\n"
+            // 登录以表单 POST，密码不在地址里；只开了一个浏览器
+            Assert.Equal("IE: " + web + LorlaNorConst.loginURL + "\n" + "IE: POST username, password\n"
                 + "IE: " + web + LorlaNorConst.orderManagerURL + "\n", output.ToString().Replace("\r", ""));
+            Assert.Equal(running + 1, InternetExplorerClass.Running);
         }
 
         [Fact]
@@ -84,6 +88,11 @@ namespace LorlaNor.Tests
                 Assert.Equal("3128", Reach.Field<TextBox>(net, "httpPortTextBox").Text);
                 Assert.False(Reach.Field<CheckBox>(net, "ftpCheckBox").Checked);
                 Assert.Equal("2121", Reach.Field<TextBox>(net, "ftpPortTextBox").Text);
+
+                // 还没读过代理设置就保存
+                cache.SetValue(null, null);
+                LorlaNorUtils.setProxy(false, "", 0, "", "", true, "127.0.0.9", 21, "", "");
+                Assert.Contains("<ip>127.0.0.9</ip>", File.ReadAllText("ProxySettings.xml"));
             }
             finally
             {

@@ -420,6 +420,7 @@ namespace LorlaNor.utils
             string ftpUser,
             string ftpPassword)
         {
+            getProxy();//确保ps已加载
             ps.IshttpProxy = ishttpProxy;
             ps.HttpIp = httpIp;
             ps.HttpPort = httpPort;

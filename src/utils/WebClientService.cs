@@ -63,18 +63,20 @@ namespace LorlaNor.utils
 
                 if (!isVisible)
                 {
-                    String webLink = LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL + "?username=" + myUser.Username + "&password=" + myUser.Password;
+                    String webLink = LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL;
                     IE = new InternetExplorerClass();
                     IE.Visible = false;
 
                     object URLflags = null;
 
                     object TargetFrameName = null;
-                    object PostData = null;
-                    object Headers = null;
+                    //用户名和密码以表单POST，不放在地址里
+                    object PostData = System.Text.Encoding.UTF8.GetBytes("username=" + HttpUtility.UrlEncode(myUser.Username) + "&password=" + HttpUtility.UrlEncode(myUser.Password));
+                    object Headers = "Content-Type: application/x-www-form-urlencoded\r\n";
 
                     IE.Navigate(webLink, ref URLflags, ref TargetFrameName, ref PostData, ref Headers);
                     InternetExplorer testIE = new InternetExplorerClass();
+                    testIE.Quit();
                     try
                     {
                         while (IE.Busy == true)
@@ -106,12 +108,12 @@ namespace LorlaNor.utils
             {
                 WebClient webClient = new WebClient();
                 webClient.Encoding = System.Text.Encoding.UTF8;
-                String hostReponse = webClient.GetHtml("http://www.photo-vendor.example/control.html");
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
                 {
                     webClient.Proxy = proxy;
                 }
+                String hostReponse = webClient.GetHtml("http://www.photo-vendor.example/control.html");
                 hostReponse = System.Web.HttpUtility.HtmlDecode(hostReponse);
                 if (hostReponse.IndexOf("00000000") >= 0)
                 {
@@ -133,13 +135,13 @@ namespace LorlaNor.utils
             {
                 WebClient webClient = new WebClient();
                 webClient.Encoding = System.Text.Encoding.UTF8;
-                String loginUrl = LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL + "?username=" + username + "&password=" + password;
-                String hostReponse = webClient.GetHtml(loginUrl);
+                String loginUrl = LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL;
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
                 {
                     webClient.Proxy = proxy;
                 }
+                String hostReponse = webClient.Post(loginUrl, "username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password));
                 hostReponse = System.Web.HttpUtility.HtmlDecode(hostReponse);
                 System.Net.WebHeaderCollection myWebHeaderCollection = webClient.ResponseHeaders;
                 String cookie = myWebHeaderCollection["Set-Cookie"].ToString();
@@ -315,12 +317,12 @@ namespace LorlaNor.utils
             {
                 WebClient webClient = new WebClient();
                 webClient.Encoding = System.Text.Encoding.UTF8;
-                String hostReponse = webClient.GetHtml("http://www.photo-vendor.example/control.html");
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
                 {
                     webClient.Proxy = proxy;
                 }
+                String hostReponse = webClient.GetHtml("http://www.photo-vendor.example/control.html");
                 hostReponse = System.Web.HttpUtility.HtmlDecode(hostReponse);
                 if (hostReponse.IndexOf("00000000") >= 0)
                 {
@@ -342,13 +344,13 @@ namespace LorlaNor.utils
             {
                 WebClient webClient = new WebClient();
                 webClient.Encoding = System.Text.Encoding.UTF8;
-                String loginUrl = LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL + "?username=" + username + "&password=" + password;
-                String hostReponse = webClient.GetHtml(loginUrl);
+                String loginUrl = LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL;
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
                 {
                     webClient.Proxy = proxy;
                 }
+                String hostReponse = webClient.Post(loginUrl, "username=" + HttpUtility.UrlEncode(username) + "&password=" + HttpUtility.UrlEncode(password));
                 hostReponse = System.Web.HttpUtility.HtmlDecode(hostReponse);
                 System.Net.WebHeaderCollection myWebHeaderCollection = webClient.ResponseHeaders;
                 String cookie = myWebHeaderCollection["Set-Cookie"].ToString();

@@ -1,4 +1,4 @@
-// 代替 Internet Explorer 的自动化接口（SHDocVw）：不浏览网页，只把要打开的地址写到控制台。
+// 代替 Internet Explorer 的自动化接口（SHDocVw）：不浏览网页，只把要打开的地址（POST 时还有表单的字段名）写到控制台。
 using System;
 using System.Runtime.InteropServices;
 
@@ -19,6 +19,8 @@ namespace SHDocVw
         void Navigate(string URL, ref object Flags, ref object TargetFrameName, ref object PostData, ref object Headers);
 
         void Stop();
+
+        void Quit();
     }
 
     /// <summary>
@@ -29,6 +31,14 @@ namespace SHDocVw
         private bool visible = false;
 
         private mshtml.HTMLDocumentClass document = new mshtml.HTMLDocumentClass();
+
+        //开着（还没有 Quit）的浏览器个数
+        public static int Running = 0;
+
+        public InternetExplorerClass()
+        {
+            Running++;
+        }
 
         public bool Visible
         {
@@ -49,10 +59,26 @@ namespace SHDocVw
         public void Navigate(string URL, ref object Flags, ref object TargetFrameName, ref object PostData, ref object Headers)
         {
             document.url = URL;
+            byte[] form = PostData as byte[];
+            if (form != null)
+            {
+                //只写表单的字段名，不写值
+                string names = "";
+                foreach (string field in System.Text.Encoding.UTF8.GetString(form).Split('&'))
+                {
+                    names += (names == "" ? "" : ", ") + field.Split('=')[0];
+                }
+                Console.WriteLine("IE: POST " + names);
+            }
         }
 
         public void Stop()
         {
+        }
+
+        public void Quit()
+        {
+            Running--;
         }
     }
 }
