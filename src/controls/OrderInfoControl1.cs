@@ -320,10 +320,10 @@ namespace LorlaNor.controls
             try
             {
                 //显示loading界面（界面只在界面线程上更新）
-                this.Invoke(new MethodInvoker(this.initUploadForm));
-
                 this.Invoke(new MethodInvoker(delegate
                 {
+                    initUploadForm();
+
                     lock (synsMarqueeProgressObj)
                     {
                         if (!this.progressPanelControl.Visible)
