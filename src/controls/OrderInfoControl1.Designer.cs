@@ -25,7 +25,7 @@ namespace LorlaNor.controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.Remarks０Column = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.Remarks0Column = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this.gridControl2 = new DevExpress.XtraGrid.GridControl();
             this.advBandedGridView1 = new DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView();
             this.gridBand1 = new DevExpress.XtraGrid.Views.BandedGrid.GridBand();
@@ -57,7 +57,7 @@ namespace LorlaNor.controls
             this.splitContainerControl3 = new DevExpress.XtraEditors.SplitContainerControl();
             this.progressPanelControl = new DevExpress.XtraEditors.PanelControl();
             this.marqueeProgressBarControl1 = new DevExpress.XtraEditors.MarqueeProgressBarControl();
-            this.progressInfoabelControl = new DevExpress.XtraEditors.LabelControl();
+            this.progressInfoLabelControl = new DevExpress.XtraEditors.LabelControl();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
@@ -74,13 +74,13 @@ namespace LorlaNor.controls
             ((System.ComponentModel.ISupportInitialize)(this.marqueeProgressBarControl1.Properties)).BeginInit();
             this.SuspendLayout();
             // 
-            // Remarks０Column
+            // Remarks0Column
             // 
-            this.Remarks０Column.Caption = "Remarks0";
-            this.Remarks０Column.FieldName = "Remarks0";
-            this.Remarks０Column.Name = "Remarks０Column";
-            this.Remarks０Column.OptionsColumn.AllowEdit = false;
-            this.Remarks０Column.OptionsColumn.AllowFocus = false;
+            this.Remarks0Column.Caption = "Remarks0";
+            this.Remarks0Column.FieldName = "Remarks0";
+            this.Remarks0Column.Name = "Remarks0Column";
+            this.Remarks0Column.OptionsColumn.AllowEdit = false;
+            this.Remarks0Column.OptionsColumn.AllowFocus = false;
             // 
             // gridControl2
             // 
@@ -133,7 +133,7 @@ namespace LorlaNor.controls
             this.TotalColumn,
             this.Remarks1Column,
             this.Remarks2Column,
-            this.Remarks０Column,
+            this.Remarks0Column,
             this.progressColumn,
             this.speedColumn});
             this.advBandedGridView1.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFocus;
@@ -476,7 +476,7 @@ namespace LorlaNor.controls
             // progressPanelControl
             // 
             this.progressPanelControl.Controls.Add(this.marqueeProgressBarControl1);
-            this.progressPanelControl.Controls.Add(this.progressInfoabelControl);
+            this.progressPanelControl.Controls.Add(this.progressInfoLabelControl);
             this.progressPanelControl.Location = new System.Drawing.Point(202, 61);
             this.progressPanelControl.Name = "progressPanelControl";
             this.progressPanelControl.Size = new System.Drawing.Size(378, 55);
@@ -492,13 +492,13 @@ namespace LorlaNor.controls
             this.marqueeProgressBarControl1.Size = new System.Drawing.Size(374, 18);
             this.marqueeProgressBarControl1.TabIndex = 3;
             // 
-            // progressInfoabelControl
+            // progressInfoLabelControl
             // 
-            this.progressInfoabelControl.Location = new System.Drawing.Point(16, 15);
-            this.progressInfoabelControl.Name = "progressInfoabelControl";
-            this.progressInfoabelControl.Size = new System.Drawing.Size(24, 14);
-            this.progressInfoabelControl.TabIndex = 2;
-            this.progressInfoabelControl.Text = "......";
+            this.progressInfoLabelControl.Location = new System.Drawing.Point(16, 15);
+            this.progressInfoLabelControl.Name = "progressInfoLabelControl";
+            this.progressInfoLabelControl.Size = new System.Drawing.Size(24, 14);
+            this.progressInfoLabelControl.TabIndex = 2;
+            this.progressInfoLabelControl.Text = "......";
             // 
             // labelControl4
             // 
@@ -545,7 +545,7 @@ namespace LorlaNor.controls
 
         #endregion
 
-        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn Remarks０Column;
+        private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn Remarks0Column;
         private DevExpress.XtraGrid.GridControl gridControl2;
         private DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView advBandedGridView1;
         private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand1;
@@ -577,7 +577,7 @@ namespace LorlaNor.controls
         private DevExpress.XtraEditors.SplitContainerControl splitContainerControl3;
         private System.Windows.Forms.Timer timer1;
         private DevExpress.XtraEditors.PanelControl progressPanelControl;
-        private DevExpress.XtraEditors.LabelControl progressInfoabelControl;
+        private DevExpress.XtraEditors.LabelControl progressInfoLabelControl;
         private DevExpress.XtraEditors.MarqueeProgressBarControl marqueeProgressBarControl1;
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.LabelControl labelControl4;

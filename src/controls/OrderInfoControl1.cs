@@ -255,7 +255,7 @@ namespace LorlaNor.controls
         /// <param name="sdf"></param>
         private void updateProgress(String sdf)
         {
-            this.progressInfoabelControl.Text = sdf;
+            this.progressInfoLabelControl.Text = sdf;
         }
         /// <summary>
         /// 等待检查线程结束后启动上传
