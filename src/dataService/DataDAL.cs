@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using IBLLDesignExample.Model;
 using System.Xml;
 using LorlaNor.utils;
 
@@ -717,7 +716,7 @@ namespace LorlaNor.dataService
                         {
                             Fuwu info = new Fuwu();
                             info.Haha = int.Parse(data.SelectSingleNode("haha").InnerText);
-                            info.Hehe = float.Parse(data.SelectSingleNode("hehe").InnerText);
+                            info.Rate = float.Parse(data.SelectSingleNode("hehe").InnerText);
                             return info;
                         }
                     }

@@ -1,6 +1,6 @@
 using System;
 
-namespace IBLLDesignExample.Model
+namespace LorlaNor.dataService
 {
     /// <summary>
     /// 服务费设置（New_Fuwu表）
@@ -9,7 +9,7 @@ namespace IBLLDesignExample.Model
     {
         private int haha;
         //服务费率
-        private float hehe;
+        private float rate;
 
         public Fuwu()
         {
@@ -21,10 +21,10 @@ namespace IBLLDesignExample.Model
             set { haha = value; }
         }
 
-        public float Hehe
+        public float Rate
         {
-            get { return hehe; }
-            set { hehe = value; }
+            get { return rate; }
+            set { rate = value; }
         }
     }
 }

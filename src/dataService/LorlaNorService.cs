@@ -275,7 +275,7 @@ namespace LorlaNor.dataService
         {
             if (fuwu == 0)
             {
-                fuwu = dal.GetFuwu().Hehe;
+                fuwu = dal.GetFuwu().Rate;
             }
             return fuwu;
         }
