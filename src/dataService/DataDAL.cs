@@ -25,9 +25,9 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "select customerID,customerGradeID,accountBalance,CustomerName,City,Area,Address,Email,Mobile,PostCode,BakUse1,BakUse2,Accountterm from JRJC_Customer where UserName= '" + EscapeSql(username) + "' and Password='" + EscapeSql(password) + "'";
+                string selectSql = "select customerID,customerGradeID,accountBalance,CustomerName,City,Area,Address,Email,Mobile,PostCode,BakUse1,BakUse2,Accountterm from JRJC_Customer where UserName= '" + EscapeSql(username) + "' and Password='" + EscapeSql(password) + "'";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -107,9 +107,9 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "select GETDATE() as time";
+                string selectSql = "select GETDATE() as time";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -152,10 +152,9 @@ namespace LorlaNor.dataService
         {
             try
             {
-               int tempInt=(int)money;
-                string deleteSql = "update JRJC_Customer set AccountBalance=AccountBalance-" + money + ",BakUse1=BakUse1+"+tempInt+" where CustomerID='" + EscapeSql(customerID) + "'";
+                string updateSql = "update JRJC_Customer set AccountBalance=AccountBalance-" + money + ",BakUse1=BakUse1+"+(int)money+" where CustomerID='" + EscapeSql(customerID) + "'";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.upDateData(deleteSql);
+                XmlDocument xmldocument = s.upDateData(updateSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -191,9 +190,9 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "select * from JRJC_Customer where customerID='" + EscapeSql(userid) + "'";
+                string selectSql = "select * from JRJC_Customer where customerID='" + EscapeSql(userid) + "'";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -695,9 +694,9 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "select * from New_Fuwu";
+                string selectSql = "select * from New_Fuwu";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -738,10 +737,10 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "select * from New_weight";
+                string selectSql = "select * from New_weight";
                 List<Weight> list = null;
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -787,10 +786,10 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "select * from NEW_Freight";
+                string selectSql = "select * from NEW_Freight";
                 List<Freigh> list = null;
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -838,9 +837,9 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "Select * from NEW_Config";
+                string selectSql = "Select * from NEW_Config";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -880,10 +879,10 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "Select * from NEW_BigType";
+                string selectSql = "Select * from NEW_BigType";
                 List<BigType> list = null;
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -1188,9 +1187,9 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string deleteSql = "update NEW_Phone set Remarks1 ='上传成功' where PhotoID='" + EscapeSql(photoID) + "'";
+                string updateSql = "update NEW_Phone set Remarks1 ='" + LorlaNorConst.UPLOAD_STATE_SUCCESS + "' where PhotoID='" + EscapeSql(photoID) + "'";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.upDateData(deleteSql);
+                XmlDocument xmldocument = s.upDateData(updateSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -1214,18 +1213,18 @@ namespace LorlaNor.dataService
             }
         }
 
-        public void UpdateOrderThree(String orderid, String bakUser2, float phoneTotalPrice, float price, int num, int NegativeNumber, float FreightTotalPrice, string orderState)
+        public void UpdateOrderThree(String orderid, String bakUse2, float phoneTotalPrice, float price, int num, int NegativeNumber, float FreightTotalPrice, string orderState)
         {
             try
             {
                 string t = "GETDATE()";
-                if (bakUser2.Contains("24"))
+                if (bakUse2.Contains("24"))
                 {
                     t = "DATEADD(dd, 1, GETDATE())";
                 }
                 else
                 {
-                    if (bakUser2.Contains("48"))
+                    if (bakUse2.Contains("48"))
                     {
                         t = "DATEADD(dd, 2, GETDATE())";
                     }
@@ -1235,10 +1234,10 @@ namespace LorlaNor.dataService
                     }
                 }
                 //修改订单信息
-                string deleteSql = "update NEW_Order set PhotoNumber=" + num + ",NegativeNumber=" + NegativeNumber + ",PostFees=" + FreightTotalPrice + ",PhotoTotalSum=" + phoneTotalPrice + ", OrderTotalFees=" + price + ",orderState='" + EscapeSql(orderState) + "', OrderDate=GETDATE()," +
+                string updateSql = "update NEW_Order set PhotoNumber=" + num + ",NegativeNumber=" + NegativeNumber + ",PostFees=" + FreightTotalPrice + ",PhotoTotalSum=" + phoneTotalPrice + ", OrderTotalFees=" + price + ",orderState='" + EscapeSql(orderState) + "', OrderDate=GETDATE()," +
                             "CompleteDate=" + t + "   where OrderID ='" + EscapeSql(orderid) + "'";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.upDateData(deleteSql);
+                XmlDocument xmldocument = s.upDateData(updateSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -1267,10 +1266,10 @@ namespace LorlaNor.dataService
             try
             {
                 //修改订单信息
-                string deleteSql = "update NEW_Order set PhotoNumber=0, NegativeNumber=0, PhotoTotalSum=0, ServicesFees=0, PostFees=0, " +
+                string updateSql = "update NEW_Order set PhotoNumber=0, NegativeNumber=0, PhotoTotalSum=0, ServicesFees=0, PostFees=0, " +
                 "ProductFees=0, orderTotalFees=0,  orderState='" + LorlaNorConst.ORDER_STATE_CANCLE + "' where OrderID ='" + EscapeSql(orderID) + "'";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.upDateData(deleteSql);
+                XmlDocument xmldocument = s.upDateData(updateSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -1473,7 +1472,7 @@ namespace LorlaNor.dataService
                                 tempPicture.Total = float.Parse(row.SelectSingleNode("Total").InnerText);
                                 tempPicture.Remarks0 = row.SelectSingleNode("Remarks0").InnerText;
                                 tempPicture.Remarks1 = row.SelectSingleNode("Remarks1").InnerText;
-                                if(row.SelectSingleNode("Remarks1").InnerText=="未上传")//未上传
+                                if(row.SelectSingleNode("Remarks1").InnerText==LorlaNorConst.UPLOAD_STATE_NOUPLOAD)//未上传
                                 {
                                     tempPicture.Remarks3 = row.SelectSingleNode("SendDate").InnerText + "上传失败";
                                 }
@@ -1541,9 +1540,9 @@ namespace LorlaNor.dataService
                 {
                     return false;
                 }
-                string deleteSql = "select BakUse2 from JRJC_Customer where username='" + EscapeSql(username) + "' and AccountTerm>getdate()";
+                string selectSql = "select BakUse2 from JRJC_Customer where username='" + EscapeSql(username) + "' and AccountTerm>getdate()";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -1586,14 +1585,14 @@ namespace LorlaNor.dataService
             try
             {
                 Dictionary<string,string> dict = new Dictionary<string,string>();
-                string deleteSql = "SELECT NEW_Phone.FormatID, SUM(NEW_Phone.Number) AS imgcount "+
+                string selectSql = "SELECT NEW_Phone.FormatID, SUM(NEW_Phone.Number) AS imgcount "+
                                     "FROM NEW_Phone INNER JOIN  "+
                                     "    (SELECT *  "+
                                     "         FROM new_order " +
                                     "        WHERE orderdate <= getdate() AND orderdate > DATEADD(dd, -1, GETDATE()) AND userid = '" + EscapeSql(userId) + "' AND OrderState <> '" + LorlaNorConst.ORDER_STATE_CANCLE + "') t1 ON NEW_Phone.OrderGUID = t1.OrderID " +
                                     "GROUP BY NEW_Phone.FormatID";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(deleteSql);
+                XmlDocument xmldocument = s.selectData(selectSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");

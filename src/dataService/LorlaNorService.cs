@@ -140,13 +140,13 @@ namespace LorlaNor.dataService
             }
             return null;
         }
-        public Format getFormatByName(string bigTypeName)
+        public Format getFormatByName(string formatName)
         {
             BigType bigType = getBigTypeByName(LorlaNorConst.defaultBigType);
             List<Format> list = getFormatList(bigType.BigTypeID);
             foreach (Format format in list)
             {
-                if (format.FormatType == bigTypeName)
+                if (format.FormatType == formatName)
                 {
                     return format;
                 }
@@ -404,10 +404,10 @@ namespace LorlaNor.dataService
             dal.UpdatePhotoInfo(pictureId);
 
         }
-        public void UpdateOrderState(String orderid, string bakUser2, float phoneTotalPrice, float price, int num, int NegativeNumber, float FreightTotalPrice, string orderState)
+        public void UpdateOrderState(String orderid, string bakUse2, float phoneTotalPrice, float price, int num, int NegativeNumber, float FreightTotalPrice, string orderState)
         {
 
-            dal.UpdateOrderThree(orderid, bakUser2, phoneTotalPrice, price, num, NegativeNumber, FreightTotalPrice, orderState);
+            dal.UpdateOrderThree(orderid, bakUse2, phoneTotalPrice, price, num, NegativeNumber, FreightTotalPrice, orderState);
         }
 
         public void deletePictures(string orderid)
