@@ -133,7 +133,6 @@ namespace LorlaNor.utils
                 req.ContentOffset = offSet;
                 stm = req.GetRequestStream();
                 fs = new FileStream(sourceFile, FileMode.Open, FileAccess.Read);
-                int total = (int)fs.Length;
                 offSet = CopyDataToDestination(fs, stm, offSet);
                 stm.Close();
                 fs.Close();
@@ -148,9 +147,8 @@ namespace LorlaNor.utils
                     {
                         stm.Close();
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
-                        Exception fe = e;
                     }
                 }
                 if (fs != null)
@@ -159,9 +157,8 @@ namespace LorlaNor.utils
                     {
                         fs.Close();
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
-                        Exception fe = e;
                     }
                 }
                 try
@@ -171,9 +168,8 @@ namespace LorlaNor.utils
                         wr.Close();
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    Exception fe = e;
                 }
             }
             return true;
@@ -207,7 +203,6 @@ namespace LorlaNor.utils
                 int total_len = (int)fileStream.Length;
                 byte[] b1 = new byte[bufferLength];
                 currentLength = leng;
-                int  i = 0;
                 int num = fileStream.Read(b1, 0, bufferLength);
                while (num != 0 && uploadPictureItem.IsStart)
                {
@@ -222,35 +217,33 @@ namespace LorlaNor.utils
                         }
                         else
                         {
-                            int frontByte = content_len - leng;
                             if (total_len < bufferLength)
                             {
                                 requestStream.Write(b1, leng, content_len - leng);
                             }
                             else
                             {
-                                int ixxxx = content_len - num;     
-                                requestStream.Write(b1, leng - ixxxx, content_len - leng);
+                                int blockStart = content_len - num;
+                                requestStream.Write(b1, leng - blockStart, content_len - leng);
                                 lengthTotal += content_len - leng;
                             }
                         }
 
                     }
                    num=fileStream.Read(b1, 0, bufferLength);
-                    i++;
-                    long lxxe =System.DateTime.Now.Ticks;
-                    if(lxxe-startTime>0)
+                    long now =System.DateTime.Now.Ticks;
+                    if(now-startTime>0)
                     {
-                        decimal aa ;
-                       aa = Convert.ToDecimal(lxxe - startTime)/10000000 ;
+                        decimal seconds ;
+                       seconds = Convert.ToDecimal(now - startTime)/TimeSpan.TicksPerSecond ;
                       
-                       decimal bbb = aa == 0.0m ? 0.0m : Convert.ToDecimal(lengthTotal / 1024) / aa;
-                        speed4Second = Math.Truncate(bbb * 10) / 10;
+                       decimal speed = seconds == 0.0m ? 0.0m : Convert.ToDecimal(lengthTotal / 1024) / seconds;
+                        speed4Second = Math.Truncate(speed * 10) / 10;
                         System.Console.WriteLine(speed4Second);
                         lengthTotal = 0;
-                        startTime = lxxe;
+                        startTime = now;
                     }
-                   onUpLoadChange(new UpLoadEventArgs((Object)picture));
+                   onUpLoadChange(new UpLoadEventArgs(picture));
                    if (!uploadPictureItem.IsStart)
                     {
                         break;
@@ -274,16 +267,14 @@ namespace LorlaNor.utils
                 if (requestStream != null)
                 {
                     try { requestStream.Close(); }
-                    catch (Exception er)
+                    catch (Exception)
                     {
-                        Exception fe = er;
                     }
                 } 
                 if (fileStream != null) {
                     try { fileStream.Close(); }
-                    catch (Exception er)
+                    catch (Exception)
                     {
-                        Exception fe = er;
                     }
                 }
                 if (response != null)
@@ -295,9 +286,8 @@ namespace LorlaNor.utils
                             response.Close();
                         }
                     }
-                    catch (Exception er)
+                    catch (Exception)
                     {
-                        Exception fe = er;
                     }
                 }
             }
@@ -324,19 +314,19 @@ namespace LorlaNor.utils
                 num = sourceStream.Read(buffer, 0, bufferLength);
                 frontByte -= num;
                 offSet = num == 0 ? 0 : (total - frontByte);
-                long lxxe = System.DateTime.Now.Ticks;
-                if (lxxe - startTime > Convert.ToInt64(1000000 * 10))
+                long now = System.DateTime.Now.Ticks;
+                if (now - startTime > TimeSpan.TicksPerSecond)
                 {
-                    decimal aa;
-                    aa = Convert.ToDecimal(lxxe - startTime) / 10000000;
-                    decimal bbb = aa == 0.0m ? 0.0m : Convert.ToDecimal(lengthTotal / 1024) / aa;
-                    speed4Second = Math.Truncate(bbb * 10) / 10;
+                    decimal seconds;
+                    seconds = Convert.ToDecimal(now - startTime) / TimeSpan.TicksPerSecond;
+                    decimal speed = seconds == 0.0m ? 0.0m : Convert.ToDecimal(lengthTotal / 1024) / seconds;
+                    speed4Second = Math.Truncate(speed * 10) / 10;
                     System.Console.WriteLine(speed4Second);
                     lengthTotal = 0;
-                    startTime = lxxe;
+                    startTime = now;
                 }
 
-                onUpLoadChange(new UpLoadEventArgs((Object)picture));
+                onUpLoadChange(new UpLoadEventArgs(picture));
                 if (!uploadPictureItem.IsStart)
                 {
                     break;
@@ -409,7 +399,6 @@ namespace LorlaNor.utils
             FtpWebRequest ftp = null;
             try
             {
-                WebClient wc = new WebClient();
                 Uri uri = new Uri(URI);
                 ftp = CreateFtpWebRequest(uri, "LIST");
                 response = (FtpWebResponse)ftp.GetResponse();
