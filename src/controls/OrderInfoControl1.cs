@@ -43,7 +43,7 @@ namespace LorlaNor.controls
         /// <summary>
         /// 是否是新订单
         /// </summary>
-        private Boolean isNewOder = false;
+        private Boolean isNewOrder = false;
         /// <summary>
         /// 上传的图片
         /// </summary>
@@ -66,18 +66,18 @@ namespace LorlaNor.controls
         /// 初始化
         /// </summary>
         /// <param name="sorder"></param>
-        public OrderInfoControl1(Orders sorder, Boolean isNewOder)
+        public OrderInfoControl1(Orders sorder, Boolean isNewOrder)
         {
             InitializeComponent();
 
             LorlaNorService.getInstance().CurrentOrder = sorder;
             order = sorder;
-            this.isNewOder = isNewOder;
+            this.isNewOrder = isNewOrder;
         }
 
         private void OrderInfoControl1_Load(object sender, EventArgs e)
         {
-            if (isNewOder)
+            if (isNewOrder)
             {
                 initOrderInfo();
             }
@@ -252,10 +252,10 @@ namespace LorlaNor.controls
         /// <summary>
         /// 刷新进度
         /// </summary>
-        /// <param name="sdf"></param>
-        private void updateProgress(String sdf)
+        /// <param name="message"></param>
+        private void updateProgress(String message)
         {
-            this.progressInfoLabelControl.Text = sdf;
+            this.progressInfoLabelControl.Text = message;
         }
         /// <summary>
         /// 等待检查线程结束后启动上传
@@ -673,20 +673,20 @@ namespace LorlaNor.controls
                     {
                         for (int i = 0; i < this.upLoadPictureList.Count; i++)
                         {
-                            UploadPictureItem bigType = this.upLoadPictureList[i];
-                            FileInfo file = new FileInfo(bigType.Picture.PicPath);
+                            UploadPictureItem uploadItem = this.upLoadPictureList[i];
+                            FileInfo file = new FileInfo(uploadItem.Picture.PicPath);
                             if (!file.Exists)
                             {
-                                if (!bigType.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_SUCCESS))
+                                if (!uploadItem.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_SUCCESS))
                                 {
-                                    bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND;
+                                    uploadItem.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND;
                                 }
                             }
                             //多个上传线程同时查找，检查和设置启动标志须一起完成
                             lock (upLoadPictureList)
                             {
                                 //已启动或者已经结束的图片，跳过
-                                if (bigType.IsStart || bigType.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_SUCCESS) || bigType.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND))
+                                if (uploadItem.IsStart || uploadItem.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_SUCCESS) || uploadItem.Picture.Remarks1.Equals(LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND))
                                 {
                                     if (i >= this.upLoadPictureList.Count - 1)
                                     {
@@ -702,43 +702,43 @@ namespace LorlaNor.controls
                                     break;
                                 }
                                 //上传文件
-                                bigType.IsStart = true;
+                                uploadItem.IsStart = true;
                             }
-                            bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_STARTING;
-                            string newFileName = bigType.Remarks2;
+                            uploadItem.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_STARTING;
+                            string newFileName = uploadItem.Remarks2;
                             FtpClientService.UploadChangeEventHandler handler = new FtpClientService.UploadChangeEventHandler(this.upLoadSpeedChange);
 
                             ftp.UpLoadChange += handler;
                             try
                             {
-                                ftp.UploadFile(bigType, bigType.PicPath.Trim(), new Uri(this.uploadDir[bigType.getUploadDir()] + "/"), newFileName);
+                                ftp.UploadFile(uploadItem, uploadItem.PicPath.Trim(), new Uri(this.uploadDir[uploadItem.getUploadDir()] + "/"), newFileName);
                                 //判断是否是强制操作出错，暂停了上传
-                                if (!bigType.IsStart)
+                                if (!uploadItem.IsStart)
                                 {
                                     continue;
                                 }
-                                bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_CHECK;
+                                uploadItem.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_CHECK;
                                 this.advBandedGridView1.RefreshRow(i);
                                 uploadIng = true;
-                                bigType.IsStart = false;
+                                uploadItem.IsStart = false;
                                 if (uploadIng)
                                 {
-                                    bigType.UploadSize = (int)bigType.PhoneSize;
-                                    bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_SUCCESS;
-                                    LorlaNorService.getInstance().setPictureState(bigType.PhoneID);
+                                    uploadItem.UploadSize = (int)uploadItem.PhoneSize;
+                                    uploadItem.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_SUCCESS;
+                                    LorlaNorService.getInstance().setPictureState(uploadItem.PhoneID);
                                 }
                                 else
                                 {
-                                    bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_CHECK;
+                                    uploadItem.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_CHECK;
                                 }
-                                bigType.Speed = 0.ToString();
+                                uploadItem.Speed = "0";
                                 this.advBandedGridView1.RefreshRow(i);
                                 errorCount = 40;
                             }
                             catch (FileNotFoundException e)
                             {
-                                bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND;
-                                bigType.IsStart = false;
+                                uploadItem.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND;
+                                uploadItem.IsStart = false;
                             }
                             catch (Exception e)
                             {
@@ -755,8 +755,8 @@ namespace LorlaNor.controls
                                 {
                                     throw e;
                                 }
-                                bigType.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_STARTING;
-                                bigType.IsStart = false;
+                                uploadItem.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_STARTING;
+                                uploadItem.IsStart = false;
                                 errorCount--;
                             }
                             finally
@@ -931,7 +931,7 @@ namespace LorlaNor.controls
                 int count = 0;
                 Freigh freigh = null;//运费
                 float total = 0;
-                float serfice = 0;
+                float serviceFee = 0;
                 float courier = 0;
                 DialogResult result = DialogResult.None;
                 List<UploadPictureItem> notSuccess = new List<UploadPictureItem>();
@@ -955,7 +955,7 @@ namespace LorlaNor.controls
                         notSuccess.Add(p);
                     }
                 }
-                serfice = total * LorlaNorService.getInstance().getFuwu();
+                serviceFee = total * LorlaNorService.getInstance().getFuwu();
                 //计算运费
                 if (order.PostModel.Equals("自取"))
                 {
@@ -973,7 +973,7 @@ namespace LorlaNor.controls
                         }
                         else
                         {
-                            courier = float.Parse(Math.Ceiling((order.getUploadWeight() / float.Parse(freigh.Remark))).ToString()) * freigh.RemarkPrice;
+                            courier = (float)Math.Ceiling((order.getUploadWeight() / float.Parse(freigh.Remark))) * freigh.RemarkPrice;
                         }
                     }
                     else
@@ -985,7 +985,7 @@ namespace LorlaNor.controls
                 Quickly quickly = LorlaNorService.getInstance().getQuicklyByName(order.BakUse2);
                 float quicklyRation = quickly == null ? 1 : quickly.QucikelyPrice;
 
-                float allTotal = ((total + serfice) * quicklyRation) + courier;
+                float allTotal = ((total + serviceFee) * quicklyRation) + courier;
                 //如果有文件不存在的照片
                 if (overError.Count > 0 && operateState == LorlaNorConst.UPLOAD_OPERATE_START)
                 {
@@ -1031,11 +1031,6 @@ namespace LorlaNor.controls
                     //删除没有上传成功的图片
                     if (notSuccess.Count > 0)
                     {
-                        List<global::LorlaNor.dataService.Picture> pictureNotSuccessList = new List<global::LorlaNor.dataService.Picture>();
-                        foreach (UploadPictureItem p in notSuccess)
-                        {
-                            pictureNotSuccessList.Add(p.Picture);
-                        }
                         LorlaNorService.getInstance().deletePictures(order.OrderID);
                     }
                     LorlaNorService.getInstance().UpdateBalance(LorlaNorService.getInstance().User.CustomerID, allTotal);
