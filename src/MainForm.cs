@@ -47,7 +47,7 @@ namespace LorlaNor
         private System.Windows.Forms.Control orderInfoControl = null;
         private System.Windows.Forms.Control netInfoControl = null;
         private System.Windows.Forms.Control mainMessageControl = null;
-        private Boolean isCade = false;
+        private Boolean isPictureView = false;
         private Boolean isStop = false;
         private List<OrderInfoControl1> orderList = new List<OrderInfoControl1>();
         private LorlaNor.treeview.ExplorerTreeView treeExplorer;
@@ -460,7 +460,7 @@ namespace LorlaNor
                 }
 
                 DirectoryInfo folder = new DirectoryInfo(si.GetPath());
-                if (isCade)
+                if (isPictureView)
                 {
                     ((SelectPictureControl)this.selectPictureControl).initListView1(folder);
                 }
@@ -566,7 +566,7 @@ namespace LorlaNor
             {
                 selectPictureControl = null;
             }
-            this.isCade = false;
+            this.isPictureView = false;
             this.showSelectPictureTabPage();
 
             ((SelectPictureControl2)this.selectPictureControl).initByChangeView(
@@ -591,7 +591,7 @@ namespace LorlaNor
             {
                 selectPictureControl = null;
             }
-            this.isCade = true;
+            this.isPictureView = true;
             this.showSelectPictureTabPage();
 
             ((SelectPictureControl)this.selectPictureControl).initByChangeView(
@@ -609,7 +609,7 @@ namespace LorlaNor
 
                 try
                 {
-                    if (isCade)
+                    if (isPictureView)
                     {
                         control = new SelectPictureControl();
                     }
@@ -634,7 +634,7 @@ namespace LorlaNor
                 this.selectPictureTabPage.Controls.Clear();
                 this.selectPictureTabPage.Controls.Add(this.selectPictureControl);
 
-                if (isCade)
+                if (isPictureView)
                 {
                     SelectPictureControl.CheckAddressHandler browser = this.showOrderAddress;
                     ((SelectPictureControl)this.selectPictureControl).CheckAddress += browser;
@@ -781,7 +781,7 @@ namespace LorlaNor
                     {
                         try
                         {
-                            if (this.isCade)
+                            if (this.isPictureView)
                             {
                                 ((SelectPictureControl)this.selectPictureControl).clearData();
                             }
