@@ -1495,7 +1495,7 @@ namespace LorlaNor.dataService
            
         }
 
-        public void banchDeletePic(string orderid)
+        public void batchDeletePic(string orderid)
         {
             try
             {
@@ -1504,7 +1504,7 @@ namespace LorlaNor.dataService
                                                 + "' or remarks1='" + LorlaNorConst.UPLOAD_STATE_CHECK + "' or remarks1='" + LorlaNorConst.UPLOAD_STATE_FILE_NOT_FOUND + "')");
 
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.banchUpdateData(deleteSql);
+                XmlDocument xmldocument = s.batchUpdateData(deleteSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");

@@ -412,7 +412,7 @@ namespace LorlaNor.dataService
 
         public void deletePictures(string orderid)
         {
-            dal.banchDeletePic(orderid);
+            dal.batchDeletePic(orderid);
         }
 
         public bool UpdateBalance(string customerID, float money)

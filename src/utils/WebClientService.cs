@@ -146,8 +146,6 @@ namespace LorlaNor.utils
                 System.Net.WebHeaderCollection myWebHeaderCollection = webClient.ResponseHeaders;
                 String cookie = myWebHeaderCollection["Set-Cookie"].ToString();
 
-                System.Net.WebHeaderCollection webHeader = new System.Net.WebHeaderCollection();
-
                 webClient.RequestHeaders.Add("Cookie:" + cookie);
                 hostReponse = webClient.GetHtml("http://cn.msn.com");
 
@@ -164,7 +162,7 @@ namespace LorlaNor.utils
             try
             {
 
-                string postdatastr = createSelectPostDate(postdata);
+                string postdatastr = createSelectPostData(postdata);
                 WebClient webClient = new WebClient();
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
@@ -184,7 +182,7 @@ namespace LorlaNor.utils
         {
             try
             {
-                string postdatastr = createUpdatePostDate(postdata);
+                string postdatastr = createUpdatePostData(postdata);
                 WebClient webClient = new WebClient();
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
@@ -200,11 +198,11 @@ namespace LorlaNor.utils
                 throw new NetConnectException("连接服务器出错：" + e.Message, e);
             }
         }
-        public XmlDocument banchUpdateData(List<string> sqls)
+        public XmlDocument batchUpdateData(List<string> sqls)
         {
             try
             {
-                string postdatastr = createBanchUpdatePostDate(sqls);
+                string postdatastr = createBatchUpdatePostData(sqls);
                 WebClient webClient = new WebClient();
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
@@ -242,7 +240,7 @@ namespace LorlaNor.utils
         }
 
 
-        private string createSelectPostDate(string sqldata)
+        private string createSelectPostData(string sqldata)
         {
             XmlDocument xmlDoc = new XmlDocument();
             XmlNode node = xmlDoc.CreateNode(XmlNodeType.XmlDeclaration, "", "");
@@ -256,7 +254,7 @@ namespace LorlaNor.utils
             string str = HttpUtility.UrlEncode(xmlDoc.OuterXml);
             return str;
         }
-        private string createUpdatePostDate(string sqldata)
+        private string createUpdatePostData(string sqldata)
         {
             XmlDocument xmlDoc = new XmlDocument();
             XmlNode node = xmlDoc.CreateNode(XmlNodeType.XmlDeclaration, "", "");
@@ -271,7 +269,7 @@ namespace LorlaNor.utils
             return str;
 
         }
-        private string createBanchUpdatePostDate(List<string> sqls)
+        private string createBatchUpdatePostData(List<string> sqls)
         {
             XmlDocument xmlDoc = new XmlDocument();
             XmlNode node = xmlDoc.CreateNode(XmlNodeType.XmlDeclaration, "", "");
@@ -355,8 +353,6 @@ namespace LorlaNor.utils
                 System.Net.WebHeaderCollection myWebHeaderCollection = webClient.ResponseHeaders;
                 String cookie = myWebHeaderCollection["Set-Cookie"].ToString();
 
-                System.Net.WebHeaderCollection webHeader=new System.Net.WebHeaderCollection();
-
                 webClient.RequestHeaders.Add("Cookie:" + cookie);
                 hostReponse = webClient.GetHtml("http://cn.msn.com");
 
@@ -373,7 +369,7 @@ namespace LorlaNor.utils
             try
             {
 
-                string postdatastr = createSelectPostDate(postdata);
+                string postdatastr = createSelectPostData(postdata);
                 WebClient webClient = new WebClient();
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
@@ -393,7 +389,7 @@ namespace LorlaNor.utils
         {
             try
             {
-                string postdatastr = createUpdatePostDate(postdata);
+                string postdatastr = createUpdatePostData(postdata);
                 WebClient webClient = new WebClient();
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
@@ -409,11 +405,11 @@ namespace LorlaNor.utils
                 throw new NetConnectException("连接服务器出错：" + e.Message, e);
             }
         }
-        public XmlDocument banchUpdateData(List<string> sqls)
+        public XmlDocument batchUpdateData(List<string> sqls)
         {
             try
             {
-                string postdatastr = createBanchUpdatePostDate(sqls);
+                string postdatastr = createBatchUpdatePostData(sqls);
                 WebClient webClient = new WebClient();
                 System.Net.WebProxy proxy = LorlaNorUtils.getHttpProxy();
                 if (proxy != null)
@@ -451,7 +447,7 @@ namespace LorlaNor.utils
         }
 
        
-        private string createSelectPostDate(string sqldata)
+        private string createSelectPostData(string sqldata)
         {
             XmlDocument xmlDoc = new XmlDocument();
             XmlNode node = xmlDoc.CreateNode(XmlNodeType.XmlDeclaration, "", "");
@@ -465,7 +461,7 @@ namespace LorlaNor.utils
             string str = HttpUtility.UrlEncode(xmlDoc.OuterXml);
             return str;
         }
-        private string createUpdatePostDate(string sqldata)
+        private string createUpdatePostData(string sqldata)
         {
             XmlDocument xmlDoc = new XmlDocument();
             XmlNode node = xmlDoc.CreateNode(XmlNodeType.XmlDeclaration, "", "");
@@ -480,7 +476,7 @@ namespace LorlaNor.utils
             return str;
 
         }
-        private string createBanchUpdatePostDate(List<string> sqls)
+        private string createBatchUpdatePostData(List<string> sqls)
         {
             XmlDocument xmlDoc = new XmlDocument();
             XmlNode node = xmlDoc.CreateNode(XmlNodeType.XmlDeclaration, "", "");
