@@ -18,20 +18,19 @@ namespace LorlaNor.utils
             {
                 //从指定文件创建原始图片   
                 FileInfo file = new FileInfo(strOldPic);
-                bool fileEx = file.Exists;
-                if (!fileEx)
+                if (!file.Exists)
                 {
                     return null;
                 }
                 m_image = new Bitmap(strOldPic);
                 float proportion = 0;
-                if ((float)width / (float)m_image.Width >= (float)height / (float)m_image.Height)
+                if ((float)width / m_image.Width >= (float)height / m_image.Height)
                 {
-                    proportion = (float)height / (float)m_image.Height;
+                    proportion = (float)height / m_image.Height;
                 }
                 else
                 {
-                    proportion = (float)width / (float)m_image.Width;    
+                    proportion = (float)width / m_image.Width;    
                 }
 
 
@@ -70,7 +69,7 @@ namespace LorlaNor.utils
             string[] strings = sourceString.Split(new char[] { splitChar });
             if (strings.Length > 0)
             {
-                resultString = (strings[strings.Length - 1]).ToString();
+                resultString = strings[strings.Length - 1];
             }
             return resultString;
         }
@@ -88,7 +87,7 @@ namespace LorlaNor.utils
             string[] strings = sourceString.Split(new char[] { splitChar });
             if (strings.Length > 0)
             {
-                resultString = (strings[0]).ToString();
+                resultString = strings[0];
             }
             return resultString;
 
@@ -121,52 +120,52 @@ namespace LorlaNor.utils
             if (ac == null)
             {
                 ac = new ApplicationConfig();
-                string webService = ConfigurationManager.AppSettings["WEB_URL"];
-                if (webService != null)
+                string setting = ConfigurationManager.AppSettings["WEB_URL"];
+                if (setting != null)
                 {
-                    ac.WEB_URL = webService.Trim();
+                    ac.WEB_URL = setting.Trim();
                 }
                 else
                 {
-                    ac.WEB_URL = webService;
+                    ac.WEB_URL = setting;
                 }
 
-                webService = ConfigurationManager.AppSettings["ftpserverip"];
-                if (webService != null)
+                setting = ConfigurationManager.AppSettings["ftpserverip"];
+                if (setting != null)
                 {
-                    ac.ftpserverip = webService.Trim();
+                    ac.ftpserverip = setting.Trim();
                 }
                 else
                 {
                     ac.ftpserverip = "";
                 }
 
-                webService = ConfigurationManager.AppSettings["servername"];
-                if (webService != null)
+                setting = ConfigurationManager.AppSettings["servername"];
+                if (setting != null)
                 {
-                    ac.servername = webService.Trim();
+                    ac.servername = setting.Trim();
                 }
                 else
                 {
                     ac.servername = "";
                 }
 
-                webService = ConfigurationManager.AppSettings["serverwpwd"];
-                if (webService != null)
+                setting = ConfigurationManager.AppSettings["serverwpwd"];
+                if (setting != null)
                 {
-                    ac.serverwpwd = webService.Trim();
+                    ac.serverwpwd = setting.Trim();
                 }
                 else
                 {
                     ac.serverwpwd = "";
                 }
 
-                webService = ConfigurationManager.AppSettings["upLoadThread"];
-                if (webService != null)
+                setting = ConfigurationManager.AppSettings["upLoadThread"];
+                if (setting != null)
                 {
                     try
                     {
-                        ac.upLoadThread = int.Parse(webService.Trim());
+                        ac.upLoadThread = int.Parse(setting.Trim());
                     }
                     catch (Exception ex)
                     {
@@ -178,10 +177,10 @@ namespace LorlaNor.utils
                     ac.upLoadThread = 1;
                 }
 
-                webService = ConfigurationManager.AppSettings["ftpserverport"];
-                if (webService != null)
+                setting = ConfigurationManager.AppSettings["ftpserverport"];
+                if (setting != null)
                 {
-                    ac.ftpserverport = webService.Trim();
+                    ac.ftpserverport = setting.Trim();
                 }
                 else
                 {
@@ -189,22 +188,22 @@ namespace LorlaNor.utils
                 }
 
 
-                webService = ConfigurationManager.AppSettings["dataConnectURL"];
-                if (webService != null)
+                setting = ConfigurationManager.AppSettings["dataConnectURL"];
+                if (setting != null)
                 {
-                    ac.dataConnectURL = webService.Trim();
+                    ac.dataConnectURL = setting.Trim();
                 }
                 else
                 {
-                    ac.dataConnectURL = webService;
+                    ac.dataConnectURL = setting;
                 }
 
-                webService = ConfigurationManager.AppSettings["height"];
-                if (webService != null)
+                setting = ConfigurationManager.AppSettings["height"];
+                if (setting != null)
                 {
                     try
                     {
-                        ac.height = bool.Parse(webService.Trim());
+                        ac.height = bool.Parse(setting.Trim());
                     }
                     catch(Exception ex)
                     {
@@ -307,8 +306,7 @@ namespace LorlaNor.utils
 
 
             FileInfo file = new FileInfo("ProxySettings.xml");
-            bool fileEx = file.Exists;
-            if (fileEx)
+            if (file.Exists)
             {
                 try
                 {
