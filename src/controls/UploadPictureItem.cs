@@ -7,7 +7,7 @@ namespace LorlaNor.controls
 {
     public class UploadPictureItem
     {
-        Picture pricture = null;
+        Picture picture = null;
         private String speed = "0";
         private int uploadSize = 0;
         private long uploadSizePercent = 0;
@@ -16,8 +16,8 @@ namespace LorlaNor.controls
         
         public Picture Picture
         {
-            get { return pricture; }
-            set { this.pricture = value; }
+            get { return picture; }
+            set { this.picture = value; }
         }
 
         public String Speed
@@ -31,7 +31,7 @@ namespace LorlaNor.controls
             get { return uploadSize; }
             set { 
                 this.uploadSize = value;
-                this.UploadSizePercent =(long) Math.Ceiling(float.Parse(uploadSize+"") / float.Parse(pricture.PhoneSize + "")*100);
+                this.UploadSizePercent =(long) Math.Ceiling((float)uploadSize / picture.PhoneSize*100);
             }
         }
 
@@ -49,12 +49,12 @@ namespace LorlaNor.controls
 
         public Bitmap ImageObj
         {
-            get { return pricture.ImageObj; }
+            get { return picture.ImageObj; }
         }
 
         public long Size
          {
-	         get{return pricture.PhoneSize;}
+	         get{return picture.PhoneSize;}
 	    }
 
         public ProgressBarControl Progress
@@ -73,76 +73,76 @@ namespace LorlaNor.controls
 
         public String PhoneID
         {
-            get { return pricture.PhoneID; }
+            get { return picture.PhoneID; }
         }
 
         public long PhoneSize
         {
-            get { return pricture.PhoneSize; }
+            get { return picture.PhoneSize; }
         }
 
         public String FormatType
         {
-            get { return pricture.FormatType; }
+            get { return picture.FormatType; }
         }
 
         public String Inch
         {
-            get { return pricture.Inch; }
+            get { return picture.Inch; }
         }
 
         public int Number
         {
-            get { return pricture.Number; }
+            get { return picture.Number; }
         }
 
         public float Price
         {
-            get { return pricture.Price; }
+            get { return picture.Price; }
         }
 
         public String FileName
         {
-            get { return pricture.FileName; }
+            get { return picture.FileName; }
         }
 
         public float Total
         {
-            get { return pricture.Total; }
+            get { return picture.Total; }
         }
 
         public String Remarks0
         {
-            get { return pricture.Remarks0; }
+            get { return picture.Remarks0; }
         }
 
         public String Remarks1
         {
-            get { return pricture.Remarks1; }
+            get { return picture.Remarks1; }
         }
 
         public String Remarks2
         {
-            get { return pricture.Remarks2; }
+            get { return picture.Remarks2; }
         }
         public String Remarks3
         {
-            get { return pricture.Remarks3; }
+            get { return picture.Remarks3; }
         }
 
         public int FormatID
         {
-            get { return pricture.FormatID; }
+            get { return picture.FormatID; }
         }
         
         public String PicPath
         {
-            get { return pricture.PicPath; }
+            get { return picture.PicPath; }
         }
 
         public String getUploadDir()
         {
-            return pricture.FormatType +" x "+ pricture.Number;
+            return picture.FormatType +" x "+ picture.Number;
         }
     }
 }
