@@ -24,7 +24,6 @@ namespace LorlaNor
             //测试账号在App.config里设置
             string demoUser = System.Configuration.ConfigurationManager.AppSettings["demoUser"];
             string demoPassword = System.Configuration.ConfigurationManager.AppSettings["demoPassword"];
-            string sql = "select * from JRJC_Customer where UserName= '" + demoUser + "' and Password='" + demoPassword + "'";
             DataDAL d = new DataDAL();
             User user = d.GetUserInfo(demoUser, demoPassword);
 
@@ -51,7 +50,6 @@ namespace LorlaNor
             doc.url = "/wdzh/wangluo.aspx";
 
             ie.Visible = true;
-                Type objType = ie.Document.GetType();
             
         }
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
@@ -75,14 +73,14 @@ namespace LorlaNor
         }
         public static void setCookie(string url,string name,string value)
         {
-           XtraForm1.InternetSetCookie(url,name,value);
+           InternetSetCookie(url,name,value);
         
         }
         public static void testcookie()
         {
             StringBuilder sb = new StringBuilder(new string(' ', 2048));
             int size = sb.Length;
-            bool Success = InternetGetCookie(LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL, null, sb, ref size);
+            InternetGetCookie(LorlaNorUtils.getConfiguration().WEB_URL + LorlaNorConst.loginURL, null, sb, ref size);
             string[] cookiefiles = Directory.GetFiles(System.Environment.GetFolderPath(Environment.SpecialFolder.Cookies));
             foreach (string delcookiefile in cookiefiles)
             {
@@ -107,7 +105,6 @@ namespace LorlaNor
             
             try
             {
-                string encodeurl = ("sdf+sdfsdf++").Replace("+", "%20");
                 FtpClientService ftp = new FtpClientService();
               
                 string url = "ftp://" + ftp.Ftpserverip + ":" + ftp.Ftpserverport;
@@ -131,7 +128,7 @@ namespace LorlaNor
                     UItem.Picture = Img;
                     ftp.UploadFile(UItem, UItem.PicPath.Trim(), new Uri(remotefolderpath + "/"),Img.Remarks2);
                     UItem.Picture.Remarks1 = LorlaNorConst.UPLOAD_STATE_CHECK;
-                    bool l=ftp.checkUpLoadFile(UItem, UItem.PicPath.Trim(), new Uri(remotefolderpath + "/"), Img.Remarks2);
+                    ftp.checkUpLoadFile(UItem, UItem.PicPath.Trim(), new Uri(remotefolderpath + "/"), Img.Remarks2);
                  
            }
                 catch (FileNotFoundException e)
