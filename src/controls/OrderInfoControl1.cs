@@ -983,9 +983,9 @@ namespace LorlaNor.controls
                 }
                 //计算加急系数
                 Quickly quickly = LorlaNorService.getInstance().getQuicklyByName(order.BakUse2);
-                float quicklyRation = quickly == null ? 1 : quickly.QucikelyPrice;
+                float quicklyRatio = quickly == null ? 1 : quickly.QuicklyPrice;
 
-                float allTotal = ((total + serviceFee) * quicklyRation) + courier;
+                float allTotal = ((total + serviceFee) * quicklyRatio) + courier;
                 //如果有文件不存在的照片
                 if (overError.Count > 0 && operateState == LorlaNorConst.UPLOAD_OPERATE_START)
                 {
@@ -998,7 +998,7 @@ namespace LorlaNor.controls
                 }
                 else if (success.Count > 0 && operateState == LorlaNorConst.UPLOAD_OPERATE_STOP)
                 {
-                    String str = "订单编号为：" + order.OrderNum + "\r\n已经上传照片底片数量为：" + success.Count + "张\r\n" + "冲洗照片数量为：" + count + "张\r\n" + "运费为：" + courier + "元\r\n" + "加急系数：X" + quicklyRation + "\r\n" + "总价格为：" + allTotal + "元";
+                    String str = "订单编号为：" + order.OrderNum + "\r\n已经上传照片底片数量为：" + success.Count + "张\r\n" + "冲洗照片数量为：" + count + "张\r\n" + "运费为：" + courier + "元\r\n" + "加急系数：X" + quicklyRatio + "\r\n" + "总价格为：" + allTotal + "元";
                     result = new OverUploadMessageBox(str).ShowDialog(this);
                 }
                 else if (success.Count == 0 && operateState == LorlaNorConst.UPLOAD_OPERATE_STOP)
@@ -1027,7 +1027,7 @@ namespace LorlaNor.controls
                 }
                 else
                 {
-                    LorlaNorService.getInstance().UpdateOrderState(order.OrderID, order.BakUse2, total * quicklyRation, allTotal, count, success.Count, courier, LorlaNorConst.ORDER_STATE_SUCCESS);
+                    LorlaNorService.getInstance().UpdateOrderState(order.OrderID, order.BakUse2, total * quicklyRatio, allTotal, count, success.Count, courier, LorlaNorConst.ORDER_STATE_SUCCESS);
                     //删除没有上传成功的图片
                     if (notSuccess.Count > 0)
                     {
@@ -1035,7 +1035,7 @@ namespace LorlaNor.controls
                     }
                     LorlaNorService.getInstance().UpdateBalance(LorlaNorService.getInstance().User.CustomerID, allTotal);
                     LorlaNorService.getInstance().UpdateUserInfo();
-                    String msg = "订单已成功提交！\r\n订单编号为：" + order.OrderNum + "\r\n已经上传照片底片数量为：" + success.Count + "张，\r\n" + "冲洗照片数量为：" + count + "张，" + "\r\n运费为：" + courier + "元\r\n加急系数：X" + quicklyRation + "\r\n总价格为：" + Math.Round(allTotal, 2) + "元.";
+                    String msg = "订单已成功提交！\r\n订单编号为：" + order.OrderNum + "\r\n已经上传照片底片数量为：" + success.Count + "张，\r\n" + "冲洗照片数量为：" + count + "张，" + "\r\n运费为：" + courier + "元\r\n加急系数：X" + quicklyRatio + "\r\n总价格为：" + Math.Round(allTotal, 2) + "元.";
                     MessageBox.Show(Program.getMainForm(), msg, "订单已成功提交", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 onSendOrder(new EventArgs());

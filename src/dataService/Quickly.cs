@@ -9,14 +9,14 @@ namespace LorlaNor.dataService
     {
         private int quicklyID;
         private string quicklyName;
-        private float qucikelyPrice;
+        private float quicklyPrice;
         private string remark;
 
-        public Quickly(int quicklyID, string quicklyName, float qucikelyPrice, string remark)
+        public Quickly(int quicklyID, string quicklyName, float quicklyPrice, string remark)
         {
             this.quicklyID = quicklyID;
             this.quicklyName = quicklyName;
-            this.qucikelyPrice = qucikelyPrice;
+            this.quicklyPrice = quicklyPrice;
             this.remark = remark;
         }
 
@@ -32,10 +32,10 @@ namespace LorlaNor.dataService
             set { quicklyName = value; }
         }
 
-        public float QucikelyPrice
+        public float QuicklyPrice
         {
-            get { return qucikelyPrice; }
-            set { qucikelyPrice = value; }
+            get { return quicklyPrice; }
+            set { quicklyPrice = value; }
         }
 
         public string Remark
