@@ -670,7 +670,7 @@ namespace LorlaNor
 
                 this.OrderAddressTabPage.Controls.Add(this.addressPostControl);
 
-                AddressPostControl.BackScelectPictureHandler backSend = this.onBackSend;
+                AddressPostControl.BackSelectPictureHandler backSend = this.onBackSend;
                 ((AddressPostControl)this.addressPostControl).BackSelectPicture += backSend;
 
                 AddressPostControl.SendOrderHandler sendOrder = this.onSendOrder;

@@ -13,8 +13,8 @@ namespace LorlaNor.controls
     /// </summary>
     public class AddressPostControl : DevExpress.XtraEditors.XtraUserControl
     {
-        public delegate void BackScelectPictureHandler(Object sender, EventArgs e);
-        public event BackScelectPictureHandler BackSelectPicture;
+        public delegate void BackSelectPictureHandler(Object sender, EventArgs e);
+        public event BackSelectPictureHandler BackSelectPicture;
         public delegate void SendOrderHandler(Object sender, EventArgs e);
         public event SendOrderHandler SendOrder;
 
