@@ -341,38 +341,37 @@ namespace LorlaNor.controls
                 Dictionary<String, FileStruct> remotePictureInfo = new Dictionary<string, FileStruct>();
                 try
                 {
-                    String bigType = LorlaNorConst.defaultBigType;
                     FtpClientService ftp = new FtpClientService();
 
                     String parentStr = "ftp://" + ftp.Ftpserverip + ":" + ftp.Ftpserverport;
 
-                    String bigTypeUrl = parentStr + "/" + getOrderDirName();
+                    String orderDirUrl = parentStr + "/" + getOrderDirName();
 
                     //检查主目录
                     FileStruct item = ftp.GetFile(parentStr, getOrderDirName());
                     if (item != null && item.isDirectory)
                     {
                         //检查子目录
-                        FileStruct childItem = ftp.GetFile(bigTypeUrl, LorlaNorConst.defaultBigType);
+                        FileStruct childItem = ftp.GetFile(orderDirUrl, LorlaNorConst.defaultBigType);
                         if (childItem != null && childItem.isDirectory)
                         {
                             //满足检柜目录，检查照片文件
 
-                            List<FileStruct> items1 = ftp.listFiles(bigTypeUrl + "/" + LorlaNorConst.defaultBigType);
-                            if (items1.Count > 0)
+                            List<FileStruct> formatDirs = ftp.listFiles(orderDirUrl + "/" + LorlaNorConst.defaultBigType);
+                            if (formatDirs.Count > 0)
                             {
-                                foreach (FileStruct item2 in items1)
+                                foreach (FileStruct formatDir in formatDirs)
                                 {
                                     if (!isRunning)
                                     {
                                         break;
                                     }
-                                    List<FileStruct> items2 = ftp.listFiles(bigTypeUrl + "/" + LorlaNorConst.defaultBigType + "/" + item2.name);
-                                    if (items2.Count > 0)
+                                    List<FileStruct> remoteFiles = ftp.listFiles(orderDirUrl + "/" + LorlaNorConst.defaultBigType + "/" + formatDir.name);
+                                    if (remoteFiles.Count > 0)
                                     {
-                                        foreach (FileStruct item2child in items2)
+                                        foreach (FileStruct remoteFile in remoteFiles)
                                         {
-                                            remotePictureInfo.Add(item2child.Name, item2child);
+                                            remotePictureInfo.Add(remoteFile.Name, remoteFile);
                                         }
                                     }
                                 }
