@@ -809,10 +809,9 @@ namespace LorlaNor.controls
                 UploadPictureItem up = (UploadPictureItem)((UpLoadEventArgs)e).picture;
                 FtpClientService ftpService = (FtpClientService)sender;
                 up.Speed = ftpService.speed4Second.ToString();
-                up.UploadSize = int.Parse(ftpService.currentLength.ToString());
+                up.UploadSize = Convert.ToInt32(ftpService.currentLength);
                 System.Console.WriteLine("-----------------" + up.Size + "          " + up.UploadSize);
                 up.UploadSizePercent = up.PhoneSize == 0 ? 0 : (up.UploadSize * 100) / up.PhoneSize;
-                long uploadSize = 0;
                 for (int i = 0; i < upLoadPictureList.Count; i++)
                 {
                     UploadPictureItem item = this.upLoadPictureList[i];
@@ -821,7 +820,6 @@ namespace LorlaNor.controls
                         this.advBandedGridView1.RefreshRow(i);
                         break;
                     }
-                    uploadSize += item.UploadSize;
                 }
 
                 //更新总体进度条的值
@@ -874,10 +872,9 @@ namespace LorlaNor.controls
                 UploadPictureItem up = (UploadPictureItem)((UpLoadEventArgs)e).picture;
                 FtpClientService ftpService = (FtpClientService)sender;
                 up.Speed = ftpService.speed4Second.ToString();
-                up.UploadSize = int.Parse(ftpService.currentLength.ToString());
+                up.UploadSize = Convert.ToInt32(ftpService.currentLength);
                 System.Console.WriteLine("-----------------" + up.Size + "          " + up.UploadSize);
                 up.UploadSizePercent = up.PhoneSize == 0 ? 0 : (up.UploadSize * 100) / up.PhoneSize;
-                long uploadSize = 0;
                 for (int i = 0; i < upLoadPictureList.Count; i++)
                 {
                     UploadPictureItem item = this.upLoadPictureList[i];
@@ -886,7 +883,6 @@ namespace LorlaNor.controls
                         this.advBandedGridView1.RefreshRow(i);
                         break;
                     }
-                    uploadSize += item.UploadSize;
                 }
 
                 //更新总体进度条的值
