@@ -107,9 +107,9 @@ namespace LorlaNor.dataService
         {
             try
             {
-                string selectSql = "select GETDATE() as time";
+                string deleteSql = "select GETDATE() as time";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(selectSql);
+                XmlDocument xmldocument = s.selectData(deleteSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
@@ -1540,9 +1540,9 @@ namespace LorlaNor.dataService
                 {
                     return false;
                 }
-                string selectSql = "select BakUse2 from JRJC_Customer where username='" + EscapeSql(username) + "' and AccountTerm>getdate()";
+                string deleteSql = "select BakUse2 from JRJC_Customer where username='" + EscapeSql(username) + "' and AccountTerm>getdate()";
                 WebClientService s = new WebClientService();
-                XmlDocument xmldocument = s.selectData(selectSql);
+                XmlDocument xmldocument = s.selectData(deleteSql);
                 if (null == xmldocument)
                 {
                     throw new ExecuteSQLException("无法读取远程数据，返回空值！");
