@@ -133,12 +133,6 @@ namespace LorlaNor.controls
         /// </summary>
         public void clearData()
         {
-            // 订单发出成功的回调在其他线程中
-            if (this.InvokeRequired)
-            {
-                this.Invoke(new MethodInvoker(this.clearData));
-                return;
-            }
             this.pictures = new List<Picture>();
             showPictures();
         }

@@ -53,15 +53,10 @@ namespace LorlaNor.controls
         }
 
         /// <summary>
-        /// 显示用户信息（订单完成后由上传线程调用，转到界面线程执行）
+        /// 显示用户信息
         /// </summary>
         public void updateValues(User user)
         {
-            if (this.InvokeRequired)
-            {
-                this.Invoke(new Action<User>(this.updateValues), user);
-                return;
-            }
             Grade grade = LorlaNorService.getInstance().getGradeById(user.CustomerGradeID);
             this.infoLabel.Text = "用户名：" + user.Username + "\n\n"
                 + "客户名称：" + user.CustomerName + "\n\n"
